@@ -1,0 +1,23 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using System;
+
+[Serializable]
+public class Ads : MonoBehaviour
+{
+    public Ads() {}
+
+    public virtual IEnumerator Start()
+    {
+        while(!Advertisement.isInitialized || !Advertisement.IsReady())
+        {
+            yield return new WaitForSeconds(0.5f);
+        }
+
+        Advertisement.Show();
+    }
+	
+	public virtual void Main() {}
+	
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class CtrBtnScript : MonoBehaviour
+{
+    public string ActionType;
+
+    public GameObject GameCntr;
+	
+	public CtrBtnScript() {}
+
+    public virtual void Start()
+    {
+		GameCntr = GameObject.Find("GameController");
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnMouseDown()
+    {
+		((actionScript) GameCntr.GetComponent(typeof(actionScript))).makeAction(ActionType);
+	}
+	
+	public virtual void Main() {}
+	
+}

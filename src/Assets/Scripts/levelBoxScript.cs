@@ -1,0 +1,48 @@
+[System.Serializable]
+public class levelBoxScript : UnityEngine.MonoBehaviour
+{
+        public UnityEngine.GameObject LevelBox;
+        public string btnType;
+        public string LevelName;
+        public UnityEngine.GameObject TextMeshBox;
+        
+        
+        public virtual void Awake ()
+        {
+            LevelBox = ((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).gameObject;
+            LevelName = total.ActiveLevelName;
+        }
+        
+        public virtual void Update ()
+        {
+        }
+        
+        public virtual void OnMouseDown ()
+        {
+            if (btnType == "play")
+            {
+                if (total.ActiveLevelName != string.Empty)
+                {
+                    ((UnityEngine.TextMesh)((UnityEngine.Component)TextMeshBox.transform).GetComponent(typeof(UnityEngine.TextMesh))).text = "loading...";
+                    sound.PlaySound("menu-chrump");
+                    UnityEngine.Application.LoadLevel(LevelName);
+                }
+            }
+            else
+            {
+                total.ActiveLevelName = string.Empty;
+                UnityEngine.Object.Destroy(LevelBox);
+                total.LevelwindowOpen = false;
+            }
+        }
+        
+        public virtual void AddLevelName (string name)
+        {
+            LevelName = (string)name;
+        }
+        
+        public virtual void Main ()
+        {
+        }
+        
+}

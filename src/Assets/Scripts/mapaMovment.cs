@@ -1,0 +1,16 @@
+[System.Serializable]
+public class mapaMovment : UnityEngine.MonoBehaviour
+{
+        public virtual void Start ()
+        {
+        }
+        
+        public virtual void Update ()
+        {
+        }
+        
+        public virtual void Main ()
+        {
+        }
+        
+}

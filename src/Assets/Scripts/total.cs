@@ -1,0 +1,93 @@
+[System.Serializable]
+public class total : UnityEngine.MonoBehaviour
+{
+        public UnityEngine.GameObject StartLevel;
+        public UnityEngine.GameObject totalMapa;
+        [System.NonSerialized]
+public static string levelCode;
+        [System.NonSerialized]
+public static bool LevelwindowOpen;
+        [System.NonSerialized]
+public static string ActiveLevelName;
+        [System.NonSerialized]
+public static int LastLevel;
+        [System.NonSerialized]
+public static bool MenuTouch;
+        [System.NonSerialized]
+public static bool MenuTouchMove;
+        [System.NonSerialized]
+public static bool InMove;
+        [System.NonSerialized]
+public static string GuiScreen;
+        
+        
+        public virtual void Start ()
+        {
+            ((levelBtnScript)StartLevel.GetComponent(typeof(levelBtnScript))).TestAcces();
+            totalMapa = UnityEngine.GameObject.Find("totalMapa");
+            LevelwindowOpen = false;
+            UnityEngine.PlayerPrefs.SetInt("FinalShorter" , 0);
+        }
+        
+        public virtual void Update ()
+        {
+            if (InMove)
+            {
+                UnityEngine.GameObject a = UnityEngine.GameObject.Find("level" + LastLevel);
+                float mapaX = ((UnityEngine.Component)totalMapa.transform).position.x;
+                UnityEngine.Vector3 mapaPosition = ((UnityEngine.Component)totalMapa.transform).position;
+                UnityEngine.Vector2 PMapa = new UnityEngine.Vector2(mapaX,mapaPosition.y);
+                float targetX = ((UnityEngine.Component)totalMapa.transform).position.x - ((UnityEngine.Component)a.transform).position.x;
+                UnityEngine.Vector3 targetPosition = ((UnityEngine.Component)totalMapa.transform).position;
+                UnityEngine.Vector2 PTarget = new UnityEngine.Vector2(targetX,targetPosition.y);
+                float xdis = UnityEngine.Mathf.Abs(UnityEngine.Mathf.Abs(PMapa.x) - UnityEngine.Mathf.Abs(PTarget.x));
+                if (PMapa.x < PTarget.x)
+                {
+                    float b = PMapa.x + xdis * 0.3f;
+                    UnityEngine.Vector3 forward = ((UnityEngine.Component)totalMapa.transform).position;
+                    forward.x = b;
+                    ((UnityEngine.Component)totalMapa.transform).position = forward;
+                }
+                else
+                {
+                    float o = PMapa.x - xdis * 0.3f;
+                    UnityEngine.Vector3 backward = ((UnityEngine.Component)totalMapa.transform).position;
+                    backward.x = o;
+                    ((UnityEngine.Component)totalMapa.transform).position = backward;
+                }
+                if (xdis <= 0.1f)
+                {
+                    float k = PTarget.x;
+                    UnityEngine.Vector3 arrived = ((UnityEngine.Component)totalMapa.transform).position;
+                    arrived.x = k;
+                    ((UnityEngine.Component)totalMapa.transform).position = arrived;
+                    InMove = false;
+                    LevelwindowOpen = false;
+                    MenuTouchMove = false;
+                }
+            }
+        }
+        
+        public static void MovingMenuCam ()
+        {
+            InMove = true;
+            LevelwindowOpen = true;
+            MenuTouchMove = true;
+        }
+        
+        public virtual void Main ()
+        {
+        }
+        
+        static total ()
+        {
+            levelCode = null;
+            ActiveLevelName = null;
+            LastLevel = 0;
+            MenuTouch = false;
+            MenuTouchMove = false;
+            InMove = false;
+            GuiScreen = null;
+        }
+        
+}

@@ -1,0 +1,70 @@
+[System.Serializable]
+public class tutorialBtn : UnityEngine.MonoBehaviour
+{
+        public string BtnType;
+        
+        
+        public virtual void Start ()
+        {
+            if (UnityEngine.PlayerPrefs.GetInt("Level1Save") == 0)
+            {
+                if (BtnType == "continue")
+                {
+                    ((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject.active = false;
+                }
+                if (BtnType == "newGame")
+                {
+                    ((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject.active = false;
+                }
+            }
+        }
+        
+        public virtual void Update ()
+        {
+        }
+        
+        public virtual bool OnMouseDown ()
+        {
+            if (total.LevelwindowOpen)
+            {
+                return false;
+            }
+            if (BtnType == "continue")
+            {
+                total.MovingMenuCam();
+            }
+            else {
+                if (BtnType == "tutorial")
+                {
+                    UnityEngine.Application.LoadLevel("tutorial");
+                    sound.PlaySound("menu-chrump");
+                    total.LevelwindowOpen = false;
+                }
+                else {
+                    if (BtnType == "newGame")
+                    {
+                        total.GuiScreen = "newGame";
+                    }
+                    else {
+                        if (BtnType == "options")
+                        {
+                            sound.PlaySound("menu-chrump");
+                            total.GuiScreen = "options";
+                        }
+                        else {
+                            if (BtnType == "exit")
+                            {
+                                UnityEngine.Application.Quit();
+                            }
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+        
+        public virtual void Main ()
+        {
+        }
+        
+}

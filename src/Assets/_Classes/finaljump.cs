@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class finaljump : MonoBehaviour
+{
+	
+	public finaljump ()
+	{
+	}
+	
+	
+	public void  Start ()
+	{
+		
+	}
+	
+	
+	public void  Update ()
+	{
+		
+	}
+	
+	
+	public void OnTriggerEnter2D( Collider2D obj )
+	{
+		if(obj.transform.name == "PORK"){
+			((rider)(main.Rider.GetComponent(typeof(rider)))).toTopPork();
+			main.NoAction = true;
+			main.mainSpeed = 8;
+		}
+	}
+}

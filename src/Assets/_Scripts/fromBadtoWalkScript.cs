@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class fromBadtoWalkScript : MonoBehaviour
+{
+	public GameObject FinalController;
+	
+	public virtual void  Awake ()
+	{
+		FinalController = GameObject.Find("sleeper-in-bed");
+	}
+	
+	public void  Update ()
+	{
+	}
+	
+	
+	public void StandUp()
+	{
+		( FinalController.GetComponent(typeof(bedtoTitles_script)) as bedtoTitles_script ).RiderStand();
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class kogutStarterScript : MonoBehaviour
+{
+	public GameObject muroAfter;
+	public GameObject muroBefore;
+	public GameObject kurzContainer;
+	
+	
+	public Animator ThisAnim;
+	public GameObject OpenTriger;
+	
+	public void Start()
+	{
+		kurzContainer = GameObject.Find("kurzContainer");
+		ThisAnim = ((Animator)(transform.GetComponent("Animator")));
+		
+	}
+	
+	public void Update()
+	{
+	}
+	
+	
+	public void ToBlast()
+	{
+		
+		
+		Component[] tmpRCs;
+		tmpRCs= muroBefore.GetComponentsInChildren(typeof(Transform));
+			
+		foreach( var tmpRC in tmpRCs)
+		{
+			if(tmpRC.transform.name == "brick-wall_bg")
+			{
+				( kurzContainer.GetComponent(typeof(kurzController)) as kurzController ).PutKurz(new Vector3(tmpRC.transform.position.x, tmpRC.transform.position.y, 0.0f) );
+			}
+			
+			((KogutWakeUpScript)(OpenTriger.GetComponent(typeof(KogutWakeUpScript)))).PassToAction();
+		}
+		
+		
+		muroBefore.active = false;
+		muroAfter.active = true;
+	}
+	
+	public void startAnimation()
+	{
+		if(PlayerPrefs.GetInt("FinalShorter")== 0){
+			ThisAnim.SetTrigger("Gogo");	
+		}else{
+			ToBlast();
+		}
+		
+		sound.ChangeSound("fast");
+	}
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+
+[System.Serializable]
+public class L16endActions : UnityEngine.MonoBehaviour
+{
+    public GameObject acidPlama1;
+    public GameObject acidPlama2;
+    public GameObject acidPlama3;
+    
+    public GameObject kurzContainer;
+    
+    private int activeProcessNum;
+    
+    public void Start()
+    {
+        kurzContainer = GameObject.Find("kurzContainer");
+    }
+
+    public void OnTriggerEnter2D(Collider2D obj)
+    {
+        if (obj.transform.name == "greenKomar_0")
+        {
+            main.mainSpeed = 0;
+            ((rider)main.Rider.GetComponent(typeof(rider))).TestRider();
+            main.a_change = (bool)false;
+            main.realSpeed = 0;
+            Destroy(obj.transform.parent.gameObject);
+            GCboom();
+            sound.ChangeSound("slow");
+        }
+        
+        
+        
+    }
+
+    public void Update()
+    {
+    }
+
+    public void GCboom()
+    {
+        acidPlama1.active = (bool)true;
+        acidPlama2.active = (bool)true;
+        acidPlama3.active = (bool)true;
+        foreach (Transform plamaPart in this.acidPlama1.transform)
+        {
+            ((kurzController)this.kurzContainer.GetComponent(typeof(kurzController))).PutKurz(new Vector3(plamaPart.transform.position.x,plamaPart.transform.position.y,0));
+        }
+        foreach (Transform plamaPart in this.acidPlama3.transform)
+        {
+            ((kurzController)this.kurzContainer.GetComponent(typeof(kurzController))).PutKurz(new Vector3(plamaPart.transform.position.x,plamaPart.transform.position.y,0));
+        }
+        
+    }
+
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+
+[System.Serializable]
+public class acidBallScript : UnityEngine.MonoBehaviour
+{
+    public Transform prekurz;
+    
+    public void Awake()
+    {
+        this.transform.name = "acidBall";
+        if (!main.soundeffects)
+            ((AudioSource)transform.GetComponent(typeof(AudioSource))).mute = (bool)true;
+        
+        
+    }
+
+    public void Update()
+    {
+        transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*6);
+        if (transform.position.x > main.CameraView.transform.position.x+10)
+            Destroy(this.gameObject);
+        
+        
+    }
+
+    public void OnTriggerEnter2D(Collider2D obj)
+    {
+        if (obj.transform.name == "PORK" || obj.transform.name == "RIDER")
+        {
+            main.AddDemage(1);
+            Instantiate(this.prekurz,transform.position,Quaternion.identity);
+            Destroy(this.gameObject);
+        }
+        
+        
+        
+        if (obj.transform.tag == "blockers" || obj.transform.tag == "PorkBlockers")
+        {
+            Instantiate(this.prekurz,transform.position,Quaternion.identity);
+            Destroy(this.gameObject);
+        }
+        
+        
+    }
+
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class gComarBodyScript : UnityEngine.MonoBehaviour
+{
+    public void OnTriggerEnter2D(Collider2D obj)
+    {
+        if (obj.transform.name == "PORK" || obj.transform.name == "RIDER")
+        {
+            main.AddDemage(10);
+            main.DeadComment = "AcidMosquito got U!";
+            ((kurzController)GameObject.Find("kurzContainer").GetComponent(typeof(kurzController))).PutKurz(new Vector3(this.transform.position.x+2,this.transform.position.y,0));
+        }
+        
+        
+    }
+
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+[System.Serializable]
+public class komarTrigOn : UnityEngine.MonoBehaviour
+{
+    public GameObject KomartoCall;
+    
+    public string TypeOfKomar;
+    
+    public bool Ontype;
+    
+    public void Start()
+    {
+    }
+
+    public void Update()
+    {
+    }
+
+    public void OnTriggerEnter2D(Collider2D obj)
+    {
+        if (obj.transform.name == "PORK")
+        {
+            if (Ontype)
+            {
+                ((komarScript)KomartoCall.GetComponent(typeof(komarScript))).OperationStart(this.TypeOfKomar);
+                sound.ChangeSound("fast");
+            }
+            else
+            {
+                ((komarScript)KomartoCall.GetComponent(typeof(komarScript))).OperationEnd();
+                sound.ChangeSound("slow");
+            }
+            
+            
+            
+            
+            
+            Destroy(this.gameObject);
+        }
+        
+        
+    }
+
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+[System.Serializable]
+public class pulseAnimation : MonoBehaviour
+{
+    private bool PulseOn;
+
+    private int PulseCounter;
+
+    public virtual void Start()
+    {
+        Vector3 scale = ((Component) this).transform.localScale;
+        scale.y = 0;
+        ((Component) this).transform.localScale = scale;
+        scale = ((Component) this).transform.localScale;
+        scale.x = 0;
+        ((Component) this).transform.localScale = scale;
+    }
+
+    public virtual void Update()
+    {
+        if (PulseOn)
+        {
+            PulseCounter++;
+            float pulseScale = Mathf.Abs(Mathf.Sin(PulseCounter * (Mathf.PI / 30)));
+            Vector3 scale = ((Component) this).transform.localScale;
+            scale.y = pulseScale;
+            ((Component) this).transform.localScale = scale;
+            scale = ((Component) this).transform.localScale;
+            scale.x = pulseScale;
+            ((Component) this).transform.localScale = scale;
+            if (PulseCounter % 15 == 0) PulseOn = false;
+        }
+    }
+
+    public virtual void Pulse()
+    {
+        PulseOn = true;
+    }
+
+    public virtual void PulseOut()
+    {
+        Vector3 scale = ((Component) this).transform.localScale;
+        scale.y = 0;
+        ((Component) this).transform.localScale = scale;
+        scale = ((Component) this).transform.localScale;
+        scale.x = 0;
+        ((Component) this).transform.localScale = scale;
+        PulseCounter = 0;
+        PulseOn = false;
+    }
+
+    public virtual void StopAll()
+    {
+        PulseOn = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class murNosScript : MonoBehaviour {
+    public murNosScript () {
+    }
+    public virtual void Start () {
+    }
+    public virtual void Update () {
+    }
+    public virtual void OnTriggerEnter2D (Collider2D obj) {
+        if (obj.transform.name == "PORK") {
+            main.mainSpeed = 0;
+            ((rider) main.Rider.GetComponent(typeof(rider))).TestRider();
+            main.a_change = false;
+            main.realSpeed = 0;
+        }
+    }
+    public virtual void OnTriggerExit2D (Collider2D obj) {
+        if (obj.transform.name == "PORK") {
+            main.CamTest();
+        }
+    }
+    public virtual void Main () {
+    }
+}

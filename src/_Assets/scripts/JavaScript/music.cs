@@ -1,0 +1,22 @@
+using System;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class music : MonoBehaviour {
+    public AudioSource AudioComp;
+    public music () {
+    }
+    [NonSerialized]
+    public static bool MusicOn = true;
+    public virtual void Start () {
+        AudioComp = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
+    }
+    public virtual void Update () {
+    }
+    public virtual void Main () {
+    }
+}
