@@ -34,33 +34,33 @@ public static string GuiScreen;
             if (InMove)
             {
                 UnityEngine.GameObject a = UnityEngine.GameObject.Find("level" + LastLevel);
-                float mapaX = ((UnityEngine.Component)totalMapa.transform).position.x;
-                UnityEngine.Vector3 mapaPosition = ((UnityEngine.Component)totalMapa.transform).position;
+                float mapaX = ((UnityEngine.Transform)totalMapa.transform).position.x;
+                UnityEngine.Vector3 mapaPosition = ((UnityEngine.Transform)totalMapa.transform).position;
                 UnityEngine.Vector2 PMapa = new UnityEngine.Vector2(mapaX,mapaPosition.y);
-                float targetX = ((UnityEngine.Component)totalMapa.transform).position.x - ((UnityEngine.Component)a.transform).position.x;
-                UnityEngine.Vector3 targetPosition = ((UnityEngine.Component)totalMapa.transform).position;
+                float targetX = ((UnityEngine.Transform)totalMapa.transform).position.x - ((UnityEngine.Transform)a.transform).position.x;
+                UnityEngine.Vector3 targetPosition = ((UnityEngine.Transform)totalMapa.transform).position;
                 UnityEngine.Vector2 PTarget = new UnityEngine.Vector2(targetX,targetPosition.y);
                 float xdis = UnityEngine.Mathf.Abs(UnityEngine.Mathf.Abs(PMapa.x) - UnityEngine.Mathf.Abs(PTarget.x));
                 if (PMapa.x < PTarget.x)
                 {
                     float b = PMapa.x + xdis * 0.3f;
-                    UnityEngine.Vector3 forward = ((UnityEngine.Component)totalMapa.transform).position;
+                    UnityEngine.Vector3 forward = ((UnityEngine.Transform)totalMapa.transform).position;
                     forward.x = b;
-                    ((UnityEngine.Component)totalMapa.transform).position = forward;
+                    ((UnityEngine.Transform)totalMapa.transform).position = forward;
                 }
                 else
                 {
                     float o = PMapa.x - xdis * 0.3f;
-                    UnityEngine.Vector3 backward = ((UnityEngine.Component)totalMapa.transform).position;
+                    UnityEngine.Vector3 backward = ((UnityEngine.Transform)totalMapa.transform).position;
                     backward.x = o;
-                    ((UnityEngine.Component)totalMapa.transform).position = backward;
+                    ((UnityEngine.Transform)totalMapa.transform).position = backward;
                 }
                 if (xdis <= 0.1f)
                 {
                     float k = PTarget.x;
-                    UnityEngine.Vector3 arrived = ((UnityEngine.Component)totalMapa.transform).position;
+                    UnityEngine.Vector3 arrived = ((UnityEngine.Transform)totalMapa.transform).position;
                     arrived.x = k;
-                    ((UnityEngine.Component)totalMapa.transform).position = arrived;
+                    ((UnityEngine.Transform)totalMapa.transform).position = arrived;
                     InMove = false;
                     LevelwindowOpen = false;
                     MenuTouchMove = false;

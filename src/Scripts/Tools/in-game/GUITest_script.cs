@@ -187,7 +187,7 @@ public class GUITest_script : MonoBehaviour
 
                     Debug.Log (PlayerPrefs.GetInt (SaveName)+": "+timer);
 
-                    if (PlayerPrefs.GetInt (SaveName) < timer)
+                    if (PlayerPrefs.GetInt (SaveName) == 0 || PlayerPrefs.GetInt (SaveName) > timer)
                         PlayerPrefs.SetInt (SaveName, (int)timer);
 
                     main.EndLevelMessage = false;

@@ -1,0 +1,60 @@
+// Shared helpers: start a scene of the example host afresh and drive it as a player would.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Game
+{
+    static Dictionary<FieldInfo, object> initial;
+    public static StringWriter Output;
+
+    // The game's static state as a fresh start has it; then the scene loaded and one frame run.
+    public static void Start(string scene, Action<int> prefs = null, int width = 800, int height = 480)
+    {
+        IEnumerable<FieldInfo> statics = typeof(main).Assembly.GetTypes()
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly);
+        initial ??= statics.ToDictionary(f => f, f => f.GetValue(null));
+        foreach (var field in initial) field.Key.SetValue(null, field.Value);
+        PlayerPrefs.DeleteAll();
+        Time.timeScale = 1;
+        Screen.width = width;
+        Screen.height = height;
+        Advertisement.isInitialized = Advertisement.ready = true;
+        UnityEngine.Random.InitState(1);
+        Input.Pointer(0, 0, false);
+        Engine.Out = Output = new StringWriter();
+        Scenes.Register();
+        Engine.Load(scene);
+        Engine.Frame();
+    }
+
+    public static void Play(params string[] lines)
+    {
+        foreach (string line in lines) Assert.True(Touches.Play(line), line);
+    }
+
+    public static void Frames(int count) => Touches.Frames(count);
+
+    public static (string kind, Rect rect, string content) Drawn(string text) => GUI.drawn.FirstOrDefault(d => d.content.Contains(text));
+    public static bool Shows(string text) => GUI.drawn.Any(d => d.content.Contains(text));
+
+    // A tap in the middle of the GUI element whose text holds the given words.
+    public static void TapGui(string text)
+    {
+        Rect r = Drawn(text).rect;
+        Assert.True(Shows(text), text);
+        Play($"tap {r.x + r.width / 2} {Screen.height - r.y - r.height / 2}");
+    }
+
+    public static GameObject Find(string name) => GameObject.Find(name);
+    public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+    public static Vector3 At(string name) => GameObject.Find(name).transform.position;
+}
