@@ -15,8 +15,8 @@ public static class Game
     static Dictionary<FieldInfo, object> initial;
     public static StringWriter Output;
 
-    // The game's static state as a fresh start has it; then the scene loaded and one frame run.
-    public static void Start(string scene, Action<int> prefs = null, int width = 800, int height = 480)
+    // The game's static state as a fresh start has it, no saved prefs, the screen at the given size.
+    public static void Reset(int width = 800, int height = 480)
     {
         IEnumerable<FieldInfo> statics = typeof(main).Assembly.GetTypes()
             .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
@@ -32,9 +32,39 @@ public static class Game
         Input.Pointer(0, 0, false);
         Engine.Out = Output = new StringWriter();
         Scenes.Register();
+    }
+
+    // The scene loaded and its first frame run.
+    public static void Load(string scene)
+    {
         Engine.Load(scene);
         Engine.Frame();
     }
+
+    public static void Start(string scene)
+    {
+        Reset();
+        Load(scene);
+    }
+
+    // A level after its PLAY.
+    public static void Playing(string level = "Level1")
+    {
+        Start(level);
+        TapGui("PLAY");
+    }
+
+    // An object made inactive, wired by the test, then made active: it wakes as the editor's objects do.
+    public static GameObject Add(string name, float x, float y, GameObject parent, Action<GameObject> wire)
+    {
+        GameObject go = Scenes.Make(name, x, y, parent);
+        go.active = false;
+        wire(go);
+        go.active = true;
+        return go;
+    }
+
+    public static bool Said(string line) => Output.ToString().Contains(line);
 
     public static void Play(params string[] lines)
     {
@@ -43,7 +73,9 @@ public static class Game
 
     public static void Frames(int count) => Touches.Frames(count);
 
-    public static (string kind, Rect rect, string content) Drawn(string text) => GUI.drawn.FirstOrDefault(d => d.content.Contains(text));
+    // The GUI element whose text holds the given words, a button before a box.
+    public static (string kind, Rect rect, string content) Drawn(string text) =>
+        GUI.drawn.Where(d => d.content.Contains(text)).OrderBy(d => d.kind == "box").FirstOrDefault();
     public static bool Shows(string text) => GUI.drawn.Any(d => d.content.Contains(text));
 
     // A tap in the middle of the GUI element whose text holds the given words.
