@@ -166,7 +166,9 @@ public static class Scenes
         {
             GameObject button = Make(name, 0, y, controllers);
             Picture(button);
-            button.AddComponent<CircleCollider2D>().radius = 0.6f;
+            var circle = button.AddComponent<CircleCollider2D>();
+            circle.radius = 0.6f;
+            circle.isTrigger = true;
             button.AddComponent<CtrBtnScript>().ActionType = name == "btn_throw" ? "throw" : name;
         }
         return Engine.Prefab(controllers);
@@ -211,7 +213,7 @@ public static class Scenes
         main.prefab_btnControllers = Controllers();
         GameObject speedButton = Make("SpeedBtn");
         Picture(speedButton, "speed-buttons");
-        Box(speedButton, 3, 1);
+        Box(speedButton, 3, 1, true);
         main.prefab_SpeedBtn = Engine.Prefab(speedButton);
         main.PrefPork = Engine.Prefab(Pork(0, 0));
         main.DemageShow = DamageBlast();
@@ -246,7 +248,7 @@ public static class Scenes
             bg.AddComponent<backmovment>().bgFactor = 2 * layer;
         }
         GameObject speedBox = Make("speedBox", 0, 0, camera.gameObject);
-        Box(speedBox, 4, 1);
+        Box(speedBox, 4, 1, true);
         GameObject indicator = Make("speedIndicator", 0, 0, speedBox);
         Picture(indicator, "speed");
         Art(indicator.AddComponent<SpeedSprite>());
