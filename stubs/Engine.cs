@@ -120,6 +120,7 @@ namespace UnityEngine
         static void Remove(GameObject go)
         {
             foreach (Transform child in go.transform) Remove(child.gameObject);
+            go.transform.SetParent(null);
             go.destroyed = true;
             scene.Remove(go);
         }

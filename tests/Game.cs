@@ -73,6 +73,12 @@ public static class Game
 
     public static void Frames(int count) => Touches.Frames(count);
 
+    // Frames until the condition holds, for at most the given number.
+    public static void Until(Func<bool> done, int frames = 600)
+    {
+        for (int i = 0; i < frames && !done(); i++) Frames(1);
+    }
+
     // The GUI element whose text holds the given words, a button before a box.
     public static (string kind, Rect rect, string content) Drawn(string text) =>
         GUI.drawn.Where(d => d.content.Contains(text)).OrderBy(d => d.kind == "box").FirstOrDefault();
