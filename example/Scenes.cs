@@ -270,7 +270,7 @@ public static class Scenes
             Picture(hint.PulseImg = Make("pulse", 0, -1, info), "pulse").gameObject.AddComponent<pulseAnimation>();
             Box(Make("trigger", 0, -2, info), 2, 4, true).gameObject.AddComponent<tutitrigger>();
             if (kind == "options") Box(info, 2, 1);
-            if (kind == "final") Box(Make("gancho", 0, 0, Make("hook", 1, 0, info)), 1, 1, true).gameObject.AddComponent<tutgancho>();
+            if (kind == "final") Box(Make("gancho", 0, 0, Make("hook", 0, 0, info)), 1, 1, true).gameObject.AddComponent<tutgancho>();
         }
     }
 }
