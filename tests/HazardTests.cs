@@ -105,14 +105,14 @@ public class HazardTests
             script.TwinElectron = Scenes.Make("twin", 0, 0, go);
             script.TwinElectron.AddComponent<Animator>();
         });
-        var transformer = Add("transformer", 0, 4, Level, go =>
+        Add("transformer", 0, 4, Level, go =>
         {
             var script = go.AddComponent<transformatorScript>();
             script.ImpulseNum = 1;
             script.Impulse = impulse.transform;
             script.StartPoint = Scenes.Make("start", 0, 0, go);
             script.EndPoint = Scenes.Make("end", 2, 0, go);
-        }).GetComponent<transformatorScript>();
+        });
         for (int i = 0; i < 3000 && !Find("transformer/impulse"); i++) Frames(1);
         Transform spark = Find("transformer/impulse").transform;
         float highest = 0, last = 0;
@@ -135,7 +135,7 @@ public class HazardTests
         Frames(1);
         Assert.Equal(1, main.Demage);
         Assert.False(spark);
-        transformer.ImpulseAdd();
+        Until(() => Find("transformer/impulse"), 3000);
         Assert.NotNull(Find("transformer/impulse"));
 
         GameObject empty = Add("electricChild", 5, 5, null, go => go.AddComponent<ElectricChildEmpty>());
@@ -263,6 +263,9 @@ public class HazardTests
         Assert.True(dog.DogCorpsAnim.GetBool("dogRun"));
         Frames(90);
         Assert.Equal(1, main.Demage);
+        dog.transform.position = new Vector3(-4, 0.2f, 0);
+        Until(() => dog.DogCorpsAnim.GetBool("dogJump"), 120);
+        Assert.False(dog.Onrun);
         GameObject blocker = Scenes.Piece("dogBlock", "dogBlockers", dog.transform.position.x - 0.2f, 0.5f, 0.2f, 1, Level);
         Frames(2);
         Assert.Equal(1, dog.RunDirect);

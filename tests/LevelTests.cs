@@ -79,6 +79,8 @@ public class LevelTests
         Assert.Equal("crouch", main.Action);
         Play("wait 90", "hold 730 390 2");
         Assert.Equal("throw", main.Action);
+        Play("wait 90", "hold 730 240 2");
+        Assert.Equal("jump", main.Action);
         Play("wait 90", "hold 180 60 2");
         Assert.Equal(1, main.finalSpeed);
         Play("wait 20", "hold 60 60 2");
