@@ -3,28 +3,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game;
+using static Hazards;
 
 public class BossTests
 {
-    static GameObject Level => Find("LEVEL");
-
-    static GameObject Kinematic(GameObject go, float width, float height, bool trigger = true)
-    {
-        Scenes.Box(go, width, height, trigger);
-        go.AddComponent<Rigidbody2D>().isKinematic = true;
-        return go;
-    }
-
-    static Transform Prefab(string name, System.Action<GameObject> wire = null)
-    {
-        GameObject go = Scenes.Make(name);
-        Scenes.Picture(go);
-        wire?.Invoke(go);
-        return Engine.Prefab(go);
-    }
-
-    static GameObject KurzContainer() => Add("kurzContainer", 0, 0, null, go => go.AddComponent<kurzController>().prekurz = Hazards.Dust());
-
     static GameObject Trigger(string name, float x, System.Action<GameObject> wire) =>
         Add(name, x, 1, Level, go => { Scenes.Box(go, 1, 3, true); wire(go); });
 
@@ -43,7 +25,7 @@ public class BossTests
             {
                 p.AddComponent<Rigidbody2D>();
                 Scenes.Box(p, 0.5f, 0.5f);
-                p.AddComponent<packetScript>().kurz = Hazards.Dust();
+                p.AddComponent<packetScript>().kurz = Dust();
             });
             hands.beczka = Prefab("beczka");
             hands.perro = Prefab("perro");
@@ -53,7 +35,7 @@ public class BossTests
             {
                 Kinematic(m, 1, 1);
                 m.AddComponent<AudioSource>();
-                m.AddComponent<miniKomarScript>().prekurz = Hazards.Dust();
+                m.AddComponent<miniKomarScript>().prekurz = Dust();
             });
             go.AddComponent<komarScript>().HandsController = handsObject;
         });
@@ -114,7 +96,7 @@ public class BossTests
         {
             Kinematic(b, 0.3f, 0.3f);
             b.AddComponent<AudioSource>();
-            b.AddComponent<acidBallScript>().prekurz = Hazards.Dust();
+            b.AddComponent<acidBallScript>().prekurz = Dust();
         });
         Transform green = Prefab("gc", g =>
         {

@@ -93,6 +93,8 @@ public static class Game
     }
 
     public static GameObject Find(string name) => GameObject.Find(name);
+    public static GameObject Level => GameObject.Find("LEVEL");
+    public static void ScrollTo(float x) => Level.transform.position = new Vector3(x, 0, 0);
     public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
     public static Vector3 At(string name) => GameObject.Find(name).transform.position;
 }

@@ -3,45 +3,26 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game;
+using static Hazards;
 
 public class HazardTests
 {
-    static GameObject Level => Find("LEVEL");
-
-    static GameObject Kinematic(GameObject go, float width, float height, bool trigger = true)
-    {
-        Scenes.Box(go, width, height, trigger);
-        go.AddComponent<Rigidbody2D>().isKinematic = true;
-        return go;
-    }
-
-    static GameObject Prefab(string name, System.Action<GameObject> wire)
-    {
-        GameObject go = Scenes.Make(name);
-        wire(go);
-        Engine.Prefab(go);
-        return go;
-    }
-
-    static GameObject KurzContainer() => Add("kurzContainer", 0, 0, null, go => go.AddComponent<kurzController>().prekurz = Hazards.Dust());
-
     [Fact]
     public void J19_BarrelsAndAcid()
     {
         Start("Level1");
-        GameObject barrel = Prefab("beczka", go =>
+        Transform barrel = Prefab("beczka", go =>
         {
-            Scenes.Picture(go, "barrel");
             Scenes.Box(go, 0.8f, 0.8f, true);
             var script = go.AddComponent<beczkaScript>();
             script.DirLeft = true;
-            script.prekurz = Hazards.Dust();
+            script.prekurz = Dust();
             Scenes.Picture(script.front = Scenes.Make("front", 0, 0, go));
         });
         Add("launcher", 0, 1.5f, Level, go =>
         {
             var launcher = go.AddComponent<barrillLoucher>();
-            launcher.barrillChild = barrel.transform;
+            launcher.barrillChild = barrel;
             launcher.lauchDelay = 30;
         });
         Frames(31);
@@ -95,9 +76,8 @@ public class HazardTests
     public void J20_Electricity()
     {
         Start("Level1");
-        GameObject impulse = Prefab("electric-impulse", go =>
+        Transform impulse = Prefab("electric-impulse", go =>
         {
-            Scenes.Picture(go, "impulse");
             Kinematic(go, 0.4f, 0.4f);
             go.AddComponent<Animator>();
             go.AddComponent<AudioSource>();
@@ -109,7 +89,7 @@ public class HazardTests
         {
             var script = go.AddComponent<transformatorScript>();
             script.ImpulseNum = 1;
-            script.Impulse = impulse.transform;
+            script.Impulse = impulse;
             script.StartPoint = Scenes.Make("start", 0, 0, go);
             script.EndPoint = Scenes.Make("end", 2, 0, go);
         });
@@ -374,7 +354,7 @@ public class HazardTests
         {
             Playing();
             KurzContainer();
-            GameObject bigDog = Prefab("BigDogWrap", go =>
+            Transform bigDog = Prefab("BigDogWrap", go =>
             {
                 GameObject root = Scenes.Make("root", 0, 0, go);
                 root.AddComponent<Animator>();
@@ -388,7 +368,7 @@ public class HazardTests
                 Scenes.Box(go, 1, 3, true);
                 var script = go.AddComponent<wholetsDogOut>();
                 script.BoxWithDog = box;
-                script.BigDog = bigDog.transform;
+                script.BigDog = bigDog;
                 script.runPanel = Scenes.Make("runPanel", 0, -5, go);
             });
             Scenes.Piece("crate", "blockers", -6, 0.5f, 0.5f, 1, Level);

@@ -5,8 +5,6 @@ using static Game;
 
 public class LevelTests
 {
-    static void Level(float x) => Find("LEVEL").transform.position = new Vector3(x, 0, 0);
-
     [Fact]
     public void J7_LevelStartAndHud()
     {
@@ -169,7 +167,7 @@ public class LevelTests
     public void J12_BlockersAndTerrain()
     {
         Playing();
-        Level(-9.5f);
+        ScrollTo(-9.5f);
         main.mainSpeed = main.finalSpeed = 3;
         Frames(120);
         Assert.Equal(0, main.mainSpeed);
@@ -178,7 +176,7 @@ public class LevelTests
         Assert.Equal(0, main.finalSpeed);
 
         Playing();
-        Level(-17.5f);
+        ScrollTo(-17.5f);
         main.mainSpeed = main.finalSpeed = 8;
         Frames(20);
         Assert.False(main.OnSit);
@@ -277,7 +275,7 @@ public class LevelTests
         Assert.True(main.CheckPointPosX < 0);
         float checkpoint = main.CheckPointPosX;
         main.mainSpeed = main.finalSpeed = 0;
-        Level(-27.5f);
+        ScrollTo(-27.5f);
         Frames(120);
         Assert.Equal(2, main.Demage);
         Assert.True(main.GotoCheck);
@@ -326,7 +324,7 @@ public class LevelTests
             Load("Level1");
             TapGui("PLAY");
             Frames(wait);
-            Level(-37.5f);
+            ScrollTo(-37.5f);
             main.mainSpeed = main.finalSpeed = 2;
             Frames(230);
             Assert.Null(Find("RIDER"));

@@ -6,8 +6,6 @@ using static Game;
 
 public class SceneTests
 {
-    static void Level(float x) => Find("LEVEL").transform.position = new Vector3(x, 0, 0);
-
     [Fact]
     public void J28_Tutorial()
     {
@@ -15,25 +13,25 @@ public class SceneTests
         Assert.True(Shows("TUTORIAL"));
         TapGui("PLAY");
         var speed = Get<tutinfo>("info_Speed");
-        Level(-5);
+        ScrollTo(-5);
         Frames(2);
         Assert.True(speed.AnimOn);
         Assert.True(speed.PulseImg.transform.localScale.x > 0);
         Frames(20);
         Assert.NotEqual(speed.PalecPosition, speed.Palec.transform.localPosition);
-        Level(0);
+        ScrollTo(0);
         Frames(2);
         Assert.False(speed.AnimOn);
         Assert.Equal(speed.PalecPosition, speed.Palec.transform.localPosition);
 
-        Level(-32);
+        ScrollTo(-32);
         Play("tap 400 283");
         Assert.Null(Find("info_Options"));
         Assert.Equal(4.04f, speed.transform.localPosition.y, 2);
 
-        Level(-30);
+        ScrollTo(-30);
         Play("tap 730 390");
-        Level(-42);
+        ScrollTo(-42);
         Frames(2);
         Assert.Equal("gancho", Find("RIDER").transform.parent.name);
         Until(() => Application.loadedLevelName == "index", 300);
