@@ -226,8 +226,9 @@ public static class Scenes
         Sound();
 
         Pork(-4, 0.5f);
-        Picture(Make("shadow", -4, 0)).color = new Color(0, 0, 0, 0.3f);
-        GameObject.Find("shadow").AddComponent<shadow>();
+        GameObject shadowObject = Make("shadow", -4, 0);
+        Picture(shadowObject).color = new Color(0, 0, 0, 0.3f);
+        shadowObject.AddComponent<shadow>();
         GameObject level = Make("LEVEL");
         Ground("ground", -10, 22, level);
         Ground("ground", 25, 60, level);

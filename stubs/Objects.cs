@@ -128,7 +128,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null) => Engine.Send(this, methodName, value);
 
         public static GameObject Find(string name) =>
-            Engine.scene.FirstOrDefault(go => go.activeInHierarchy && (go.Path() == name || go.Path().EndsWith("/" + name)));
+            Engine.scene.FirstOrDefault(go => go.activeInHierarchy && ("/" + go.Path()).EndsWith("/" + name));
 
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             Engine.scene.Where(go => go.activeInHierarchy && go.tag == tag).ToArray();

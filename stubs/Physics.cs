@@ -70,15 +70,16 @@ namespace UnityEngine
         internal static void Step(float deltaTime)
         {
             List<Collider2D> colliders = Colliders();
+            Dictionary<Collider2D, Rigidbody2D> bodies = colliders.ToDictionary(c => c, c => c.Body());
             foreach (Rigidbody2D body in Engine.scene.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<Rigidbody2D>()).Where(b => b && !b.isKinematic).ToList())
-                Fall(body, colliders, deltaTime);
+                Fall(body, colliders.Where(c => !c.isTrigger && !ReferenceEquals(bodies[c], body)).ToList(), deltaTime);
 
             var now = new Dictionary<(Collider2D, Collider2D), bool>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    Rigidbody2D bodyA = a.Body(), bodyB = b.Body();
+                    Rigidbody2D bodyA = bodies[a], bodyB = bodies[b];
                     if (bodyA is null && bodyB is null || ReferenceEquals(bodyA, bodyB) || !Overlap(a, b)) continue;
                     now[(a, b)] = a.isTrigger || b.isTrigger;
                 }
@@ -88,12 +89,13 @@ namespace UnityEngine
             foreach (var pair in now) contacts[pair.Key] = pair.Value;
         }
 
-        static void Fall(Rigidbody2D body, List<Collider2D> colliders, float deltaTime)
+        // The body falls and rests on top of a solid collider it overlaps while its centre is above that collider's.
+        static void Fall(Rigidbody2D body, List<Collider2D> solids, float deltaTime)
         {
             body.fallSpeed += 9.81f * body.gravityScale * deltaTime;
             body.transform.position -= new Vector3(0, body.fallSpeed * deltaTime, 0);
             foreach (Collider2D own in body.gameObject.GetComponents(typeof(Collider2D)).Cast<Collider2D>())
-                foreach (Collider2D solid in colliders.Where(c => !c.isTrigger && !ReferenceEquals(c.Body(), body)))
+                foreach (Collider2D solid in solids)
                     if (Overlap(own, solid) && own.Center.y > solid.Center.y)
                     {
                         body.transform.position += new Vector3(0, solid.bounds.max.y - own.bounds.min.y, 0);
