@@ -224,11 +224,22 @@ public class BossTests
             Assert.True(after.active && !before.active);
             Assert.Equal(5, Find("kurzContainer").transform.childCount);
             Assert.Equal(1, PlayerPrefs.GetInt("FinalShorter"));
+            Transform panel = wake.GetComponent<KogutWakeUpScript>().runPanel.transform;
+            float panelY = panel.position.y;
+            Frames(10);
+            Assert.True(panel.position.y > panelY);
+            Until(() => !wake, 120);
+            Assert.False(wake);
         }
 
         var rooster = Find("kogut").GetComponent<kogutCorpseScript>();
         Until(() => rooster.onShow);
         Assert.False(main.NoAction);
+        main.mainSpeed = 3;
+        main.finalSpeed = 0;
+        main.a_change = true;
+        Until(() => main.mainSpeed == 0, 200);
+        Assert.False(Said("exception"));
         Until(() => Find("muchaClock"), 200);
         Until(() => main.Demage > 0 || !Find("muchaClock"), 900);
         Assert.Equal(1, main.Demage);

@@ -44,15 +44,19 @@ public class HazardTests
             go.GetComponent<acidBarrilScript>().AcidPlusk.AddComponent<Animator>();
         });
         main.CheckPointPosX = 6;
-        Frames(2);
-        Assert.True(Get<Animator>("plusk").GetBool("plusk"));
-        Assert.Null(Find("PORK"));
-        Frames(100);
-        Assert.Equal(0, main.Demage);
-        Frames(10);
-        Assert.Equal(2, main.Demage);
-        Until(() => Find("PORK"));
-        Assert.Equal(6, At("LEVEL").x);
+        for (int fall = 1; fall <= 2; fall++)
+        {
+            if (fall == 2) ScrollTo(0); // the same pool again under the respawned pig
+            Frames(2);
+            Assert.True(Get<Animator>("plusk").GetBool("plusk"));
+            Assert.Null(Find("PORK"));
+            Frames(100);
+            Assert.Equal(2 * fall - 2, main.Demage);
+            Frames(10);
+            Assert.Equal(2 * fall, main.Demage);
+            Until(() => Find("PORK"));
+            Assert.Equal(6, At("LEVEL").x);
+        }
 
         Start("Level1");
         Add("acidTotal", -4, 0.5f, Level, go =>

@@ -68,8 +68,8 @@ public class KogutWakeUpScript : MonoBehaviour {
 			Vector3 camPos = main.CameraView.transform.position;
 			camPos.x = CamPosition-7;
 			main.CameraView.transform.position = camPos;
-			SleepyKogut.GetComponent<kogutStarterScript>().startAnimation();
 			animStatus = 3;
+			SleepyKogut.GetComponent<kogutStarterScript>().startAnimation();
 		}
 	}
 	

@@ -38,6 +38,7 @@ public class acidBarrilScript : MonoBehaviour {
 			main.a_change = false;
 			main.realSpeed = 0;
 			FinalEnd = true;
+			counter = 0;
 		}
 
 			if (obj.gameObject.transform.name == "beczka") {

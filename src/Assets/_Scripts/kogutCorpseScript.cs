@@ -98,7 +98,7 @@ public class kogutCorpseScript : MonoBehaviour
 		{
 			centerSpeed = 1;
 		}else{
-			centerSpeed = 1 - (1 /main.finalSpeed);
+			centerSpeed = 1 - (1 /main.mainSpeed);
 		}
 		if(main.finalSpeed < 6 && deszczT == false)
 		{		
