@@ -234,12 +234,17 @@ public static class Scenes
         Ground("ground", 25, 60, level);
         Box(Make("checkpoint", 0, 1, level), 0.5f, 3, true).gameObject.AddComponent<checkpoint>();
         Piece("wall", "PorkBlockers", 8, 0.7f, 0.5f, 1.4f, level);
+        // The wall's pig-only top, narrower than the wall, so that a pig stopped at the wall's side does not touch it.
+        Piece("wallTop", "onlyPorkGround", 8, 1.45f, 0.3f, 0.1f, level);
         Piece("beam", "blockers", 15, 2.2f, 0.6f, 1, level);
         Box(Make("total_fondo", 20, -5, level), 200, 1);
-        GameObject bed = Make("bed", 35, 1.5f, level);
-        Picture(bed, "bed-empty");
-        Box(bed, 2, 2, true);
-        bed.AddComponent<bedrecive>().EndSprite = new Sprite { name = "bed-sleeping" };
+        if (name != "tutorial")
+        {
+            GameObject bed = Make("bed", 35, 1.5f, level);
+            Picture(bed, "bed-empty");
+            Box(bed, 2, 2, true);
+            bed.AddComponent<bedrecive>().EndSprite = new Sprite { name = "bed-sleeping" };
+        }
 
         GameObject background = Make("bgHolder");
         for (int layer = 1; layer <= 2; layer++)
@@ -271,7 +276,8 @@ public static class Scenes
             Picture(hint.PulseImg = Make("pulse", 0, -1, info), "pulse").gameObject.AddComponent<pulseAnimation>();
             Box(Make("trigger", 0, -2, info), 2, 4, true).gameObject.AddComponent<tutitrigger>();
             if (kind == "options") Box(info, 2, 1);
-            if (kind == "final") Box(Make("gancho", 0, 0, Make("hook", 0, 0, info)), 1, 1, true).gameObject.AddComponent<tutgancho>();
+            // The hook hangs from the finger over the rider of a pig that this hint's trigger has stopped.
+            if (kind == "final") Box(Make("gancho", -2.2f, 1, hint.Palec), 1, 1, true).gameObject.AddComponent<tutgancho>();
         }
     }
 }

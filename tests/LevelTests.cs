@@ -174,6 +174,10 @@ public class LevelTests
         Assert.True(main.NoForward);
         Play("hold 180 60 2");
         Assert.Equal(0, main.finalSpeed);
+        Play("tap 730 240", "wait 240");
+        Assert.True(At("LEVEL").x < -13.25f, "the pig is past the wall");
+        Assert.Equal(0.5f, At("PORK").y, 1);
+        Assert.Equal(2, main.mainSpeed);
 
         Playing();
         ScrollTo(-17.5f);

@@ -30,9 +30,8 @@ public class SceneTests
         Assert.Equal(4.04f, speed.transform.localPosition.y, 2);
 
         ScrollTo(-30);
-        Play("tap 730 390");
-        ScrollTo(-42);
-        Frames(2);
+        Play("hold 180 60 90");
+        Until(() => Find("RIDER").transform.parent.name == "gancho");
         Assert.Equal("gancho", Find("RIDER").transform.parent.name);
         Until(() => Application.loadedLevelName == "index", 300);
         Assert.Equal("index", Application.loadedLevelName);
