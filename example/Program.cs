@@ -1,4 +1,4 @@
-// The example host: builds the scenes in code, loads "index" and plays the game from touches typed on its input,
+// The example host: builds the scenes in code, loads the first scene and plays the game from touches typed on its input,
 // printing after each line what the screen shows.
 using System;
 using System.Linq;
@@ -15,7 +15,7 @@ public static class Program
             Screen.height = int.Parse(size[1]);
         }
         Scenes.Register();
-        Engine.Load("index");
+        Engine.Load("delay");
         Engine.Frame();
         Show();
         string line;

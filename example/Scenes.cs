@@ -11,6 +11,7 @@ public static class Scenes
 
     public static void Register()
     {
+        Engine.Register("delay", Delay);
         Engine.Register("index", Index);
         foreach (string level in new[] { "Level1", "Level2", "Level3" }) Engine.Register(level, () => Level(level));
         Engine.Register("tutorial", Tutorial);
@@ -81,9 +82,18 @@ public static class Scenes
         GameObject go = Make("sound");
         foreach (string clip in SoundClips) Audio(go, clip);
         var music = go.AddComponent<sound>();
-        Audio(music.SlowMusicObj = Make("slowMusic"), "music-slow").loop = true;
+        AudioSource slow = Audio(music.SlowMusicObj = Make("slowMusic"), "music-slow");
+        slow.loop = slow.playOnAwake = true;
         Audio(music.FastMusicObj = Make("fastMusic"), "music-fast").loop = true;
         Audio(music.endMusicObj = Make("endMusic"), "music-end");
+    }
+
+    // The game's first scene: a picture for DelayTime, then the menu.
+    static void Delay()
+    {
+        MainCamera(0, 5);
+        Picture(Make("splash"));
+        Make("delay").AddComponent<delayScript>().nextLevelName = "index";
     }
 
     static void Index()

@@ -34,7 +34,8 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool mute, loop;
+        public bool mute, loop, playOnAwake;
+        [System.NonSerialized] internal bool awoken;
         public bool isPlaying { get; private set; }
 
         public void Play()
@@ -81,11 +82,15 @@ namespace UnityEngine
         // What the last frame drew: the kind, the rect and the text or texture name.
         public static readonly List<(string kind, Rect rect, string content)> drawn = new List<(string, Rect, string)>();
         internal static bool taken;
+        internal static bool repaint; // OnGUI is called for a touch's event first, then to repaint: only the repaint draws
         internal static Vector2? pressedAt; // where the press that a button's release ends began
 
         internal static Vector2 Pointer => new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 
-        static void Draw(string kind, Rect rect, string content) => drawn.Add((kind, rect, content));
+        static void Draw(string kind, Rect rect, string content)
+        {
+            if (repaint) drawn.Add((kind, rect, content));
+        }
 
         public static void Box(Rect position, string text) => Draw("box", position, text);
         public static void Box(Rect position, Texture image) => Draw("box", position, image ? image.name : "");
@@ -93,7 +98,7 @@ namespace UnityEngine
         public static bool Button(Rect position, string text)
         {
             Draw("button", position, text);
-            if (taken || !Input.GetMouseButtonUp(0) || !position.Contains(Pointer) || !(pressedAt is Vector2 at && position.Contains(at))) return false;
+            if (repaint || taken || !Input.GetMouseButtonUp(0) || !position.Contains(Pointer) || !(pressedAt is Vector2 at && position.Contains(at))) return false;
             return taken = true;
         }
 
@@ -102,7 +107,7 @@ namespace UnityEngine
         public static bool RepeatButton(Rect position, string text)
         {
             Draw("repeat", position, text);
-            return Input.GetMouseButton(0) && position.Contains(Pointer);
+            return repaint && Input.GetMouseButton(0) && position.Contains(Pointer);
         }
     }
 }

@@ -100,12 +100,22 @@ namespace UnityEngine
                 script.started = true;
                 if (Invoke(script, "Start", null) is IEnumerator routine) StartCoroutine(script, routine);
             }
+            // Sources that play on awake start once their object's scripts have had Awake and Start.
+            foreach (AudioSource source in scene.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<AudioSource>()).Where(a => !a.awoken).ToList())
+            {
+                source.awoken = true;
+                if (source.playOnAwake && source.enabled) source.Play();
+            }
             if (Time.timeScale > 0) Physics.Step(Time.deltaTime);
             Touch();
             foreach (MonoBehaviour script in Scripts().Where(s => s.started)) Invoke(script, "Update", null);
             RunCoroutines();
-            GUI.drawn.Clear();
             GUI.taken = false;
+            GUI.repaint = false;
+            if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonUp(0))
+                foreach (MonoBehaviour script in Scripts()) Invoke(script, "OnGUI", null);
+            GUI.drawn.Clear();
+            GUI.repaint = true;
             foreach (MonoBehaviour script in Scripts()) Invoke(script, "OnGUI", null);
             foreach (GameObject go in doomed.ToList()) Remove(go);
             doomed.Clear();

@@ -84,12 +84,13 @@ public static class Game
         GUI.drawn.Where(d => d.content.Contains(text)).OrderBy(d => d.kind == "box").FirstOrDefault();
     public static bool Shows(string text) => GUI.drawn.Any(d => d.content.Contains(text));
 
-    // A tap in the middle of the GUI element whose text holds the given words, and a frame to show what follows.
-    public static void TapGui(string text)
+    // A tap in the middle of the GUI element whose text holds the given words, and frames to let what follows run.
+    public static void TapGui(string text, int frames = 1)
     {
         Rect r = Drawn(text).rect;
         Assert.True(Shows(text), text);
-        Play($"tap {r.x + r.width / 2} {Screen.height - r.y - r.height / 2}", "wait 1");
+        Play($"tap {r.x + r.width / 2} {Screen.height - r.y - r.height / 2}");
+        Frames(frames);
     }
 
     public static GameObject Find(string name) => GameObject.Find(name);

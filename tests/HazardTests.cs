@@ -348,6 +348,7 @@ public class HazardTests
         Assert.Equal(5, container.transform.childCount);
         container.transform.Cast<Transform>().First().gameObject.SendMessage("KurzOut");
         Frames(1);
+        Assert.True(Said("sound: kurz"));
         Assert.Equal(4, container.transform.childCount);
     }
 

@@ -25,7 +25,7 @@ public static class Hazards
     {
         GameObject dust = Scenes.Make("oblok-kurzu");
         Scenes.Picture(dust, "kurz");
-        dust.AddComponent<AudioSource>();
+        Scenes.Audio(dust, "kurz").playOnAwake = true;
         dust.AddComponent<kurzScript>();
         return Engine.Prefab(dust);
     }

@@ -10,7 +10,8 @@ public class LevelTests
     {
         Start("Level1");
         Assert.True(Shows("<size=32>LEVEL</size> <size=64><color=white>1</color></size>"));
-        TapGui("PLAY");
+        TapGui("PLAY", 0);
+        Assert.True(Shows("demage_0") && !Shows("PLAY"));
         Assert.False(main.menuOpen);
         Assert.Equal(1, Time.timeScale);
         Frames(120);
@@ -416,6 +417,7 @@ public class LevelTests
     public void J18_SoundAndMusic()
     {
         Start("Level1");
+        Assert.True(Said("sound: music-slow") && Get<AudioSource>("slowMusic").isPlaying);
         sound.PlaySound("jump");
         Assert.True(Said("sound: jump"));
         main.soundeffects = false;
@@ -442,5 +444,10 @@ public class LevelTests
         main.soundMusic = false;
         sound.musicOnOff();
         Assert.True(Get<AudioSource>("fastMusic").mute && Get<AudioSource>("slowMusic").mute && Get<AudioSource>("endMusic").mute);
+
+        Reset();
+        PlayerPrefs.SetInt("musiconoff", 1);
+        Load("Level1");
+        Assert.False(Said("sound: music-slow"));
     }
 }

@@ -121,14 +121,9 @@ public class SceneTests
     public void J31_DelayScene()
     {
         Reset();
-        Engine.Register("delay", () =>
-        {
-            var delay = Scenes.Make("delay").AddComponent<delayScript>();
-            delay.nextLevelName = "index";
-        });
         Time.timeScale = 0;
-        Load("delay");
-        Frames(85);
+        System.Console.SetIn(new System.IO.StringReader("wait 85"));
+        Program.Main(new string[0]);
         Assert.Equal("delay", Application.loadedLevelName);
         Frames(10);
         Assert.Equal("index", Application.loadedLevelName);
