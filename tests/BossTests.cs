@@ -176,7 +176,7 @@ public class BossTests
             GameObject kogut = Add("kogut", -20, 8, null, go =>
             {
                 Scenes.Box(go, 2, 2, true);
-                go.AddComponent<AudioSource>();
+                Scenes.Audio(go, "rain");
                 var corpse = go.AddComponent<kogutCorpseScript>();
                 corpse.ScreenCenter = Scenes.Make("screenCenter", 0, 0, Find("Main Camera"));
                 corpse.Corpse = Scenes.Make("corpse", 0, 0, go);
@@ -251,6 +251,13 @@ public class BossTests
         Until(() => !Find("kukuWave(Clone)"), 300);
         Assert.Equal(damage + 1, main.Demage);
 
+        string heard = Output.ToString();
+        for (int i = 0; i < 60; i++)
+        {
+            rooster.transform.position = At("PORK") + new Vector3(1.5f, 1.4f, 0);
+            Frames(1);
+        }
+        Assert.DoesNotContain("sound: rain", Output.ToString().Substring(heard.Length));
         rooster.transform.position = At("PORK") + new Vector3(0, 2.5f, 0);
         Until(() => Find("woda(Clone)"), 60);
         Assert.NotNull(Find("woda(Clone)"));

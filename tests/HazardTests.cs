@@ -110,6 +110,12 @@ public class HazardTests
         }
         Assert.InRange(highest, 1.9f, 2.2f);
         Assert.True(back);
+        Time.timeScale = 1.3f;
+        Until(() => spark.localPosition.x > 2, 200);
+        Time.timeScale = 0.1f;
+        Frames(60);
+        Assert.True(spark.localPosition.x < 2);
+        Time.timeScale = 1;
 
         spark.position = At("PORK");
         Frames(2);

@@ -103,6 +103,9 @@ public class LevelTests
         Assert.Equal(1, main.mainSpeed);
         Frames(30);
         Assert.Equal(3, main.mainSpeed);
+        float layer = At("background1").x;
+        Frames(12);
+        Assert.Equal(-0.5f * (3 / 2f + 1) * 12 / 60, At("background1").x - layer, 3);
         Play("hold 180 60 2");
         Assert.Equal("run", Get<AudioSource>("PORK").clip.name);
         float x = At("LEVEL").x;
@@ -162,6 +165,11 @@ public class LevelTests
         Frames(120);
         Assert.True(main.OnSit);
         Assert.Equal("PORK", Find("RIDER").transform.parent.name);
+
+        ScrollTo(-26);
+        main.mainSpeed = main.finalSpeed = 2;
+        Until(() => At("PORK").y < 0, 200);
+        Assert.False(main.grounded);
     }
 
     [Fact]
@@ -334,7 +342,7 @@ public class LevelTests
             Frames(230);
             Assert.Null(Find("RIDER"));
             Assert.True(Shows("COMPLETE") && Shows(main.finalTimer));
-            Assert.Equal(wait == 0, Shows("THE BEST TIME RECORD"));
+            Assert.True(Shows("THE BEST TIME RECORD"));
             TapGui("CONTINUE");
             Assert.Equal("index", Application.loadedLevelName);
             Assert.Equal(1, total.LastLevel);

@@ -17,12 +17,12 @@ public class ElectricImpulseScript : MonoBehaviour {
 		if (Inmove) transform.Translate(Vector2.right*Time.deltaTime*Speed);
 		
 		if (Dir == 1) {
-		if (transform.localPosition.x > BackPosition.x ||
-			transform.localPosition.x < StartPosition.x) Speed*=-1;
+		if (transform.localPosition.x > BackPosition.x && Speed > 0 ||
+			transform.localPosition.x < StartPosition.x && Speed < 0) Speed*=-1;
 		}
 		else {
-		if (transform.localPosition.x < BackPosition.x ||
-			transform.localPosition.x > StartPosition.x) Speed*=-1;
+		if (transform.localPosition.x < BackPosition.x && Speed < 0 ||
+			transform.localPosition.x > StartPosition.x && Speed > 0) Speed*=-1;
 		}
 	}
 	

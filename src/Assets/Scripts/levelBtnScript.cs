@@ -31,7 +31,7 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
                 ClickDelayCount += 1;
                 if (ClickDelayCount == 30)
                 {
-                    float a = UnityEngine.Mathf.Abs(ClickStartPos) - UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.x);
+                    float a = UnityEngine.Mathf.Abs(ClickStartPos - UnityEngine.Input.mousePosition.x);
                     if (a < 25 && !total.MenuTouchMove)
                     {
                         ClickDelay = false;

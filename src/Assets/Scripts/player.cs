@@ -54,7 +54,7 @@ public class player : MonoBehaviour {
 	    }
 		else {
 			Anim.SetTrigger("land");
-			if (onCrouch) EndCrouch();
+			if (onCrouch) { onCrouch = false; EndCrouch(); }
 		}
     	
     	

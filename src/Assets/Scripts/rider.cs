@@ -109,6 +109,7 @@ public class rider : MonoBehaviour {
 				
 				if (transform.position.y > obj.transform.position.y) { 
 					riderXoque = false;
+					XoqueCounter = 0;
 					main.OnSit = true;
 					OnGround = true;
 					transform.parent = obj.transform;

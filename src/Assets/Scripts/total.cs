@@ -40,7 +40,7 @@ public static string GuiScreen;
                 float targetX = ((UnityEngine.Transform)totalMapa.transform).position.x - ((UnityEngine.Transform)a.transform).position.x;
                 UnityEngine.Vector3 targetPosition = ((UnityEngine.Transform)totalMapa.transform).position;
                 UnityEngine.Vector2 PTarget = new UnityEngine.Vector2(targetX,targetPosition.y);
-                float xdis = UnityEngine.Mathf.Abs(UnityEngine.Mathf.Abs(PMapa.x) - UnityEngine.Mathf.Abs(PTarget.x));
+                float xdis = UnityEngine.Mathf.Abs(PMapa.x - PTarget.x);
                 if (PMapa.x < PTarget.x)
                 {
                     float b = PMapa.x + xdis * 0.3f;

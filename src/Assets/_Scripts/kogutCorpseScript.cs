@@ -211,14 +211,14 @@ public class kogutCorpseScript : MonoBehaviour
 	{
 		int tmpC = 0;
 		
-		if(transform.localPosition.y >= highPlace.y	)
+		if(transform.position.y >= highPlace.y	)
 		{
 			tmpC++;
 		}else{
 			transform.Translate(Vector2.up * Time.deltaTime * 2);
 		}
 		
-		if( transform.localPosition.x <= highPlace.x )
+		if( transform.position.x <= highPlace.x )
 		{
 			tmpC++;
 		}else{
@@ -255,7 +255,7 @@ public class kogutCorpseScript : MonoBehaviour
 	{
 		if(obj.gameObject.transform.name == "RIDER" || obj.gameObject.transform.name == "PORK")
 		{
-			if( main.Pork.transform.position.x < transform.position.y+1 || main.Pork.transform.position.x> transform.position.y-1 ){
+			if( main.Pork.transform.position.x < transform.position.x+1 && main.Pork.transform.position.x> transform.position.x-1 ){
 				deszczT = true;
 			}else{
 				deszczT = false;

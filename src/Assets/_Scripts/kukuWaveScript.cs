@@ -25,7 +25,7 @@ public class kukuWaveScript : MonoBehaviour
 			
 		}
 		
-		angleAtack = Quaternion.Euler(new Vector3(0,0,transform.rotation.z));
+		angleAtack = Quaternion.Euler(new Vector3(0,0,transform.rotation.eulerAngles.z));
 	}
 	
 	public void  Update ()

@@ -12,10 +12,10 @@ public class groundScript : UnityEngine.MonoBehaviour
         bool onGround = true;
         if (obj.transform.name == "PORK")
         {
-            main.grounded = true;
             main.StartPos = obj.transform.position;
             if (main.grounded == onGround)
                 main.doblegrounded = true;
+            main.grounded = true;
             
             
             main.CamTest();

@@ -8,7 +8,7 @@ public class kurzScript : MonoBehaviour {
     if(main.soundeffects){
       float mathD = Mathf.Abs(main.Pork.transform.position.x-this.transform.position.x);
       if(mathD<10){
-	this.transform.GetComponent<AudioSource>().volume=mathD*0.01f;
+	this.transform.GetComponent<AudioSource>().volume=(10-mathD)*0.01f;
       }else{
 	this.transform.GetComponent<AudioSource>().mute=true;
       }

@@ -170,7 +170,7 @@ public class GUITest_script : MonoBehaviour
                 GUI.Box(new Rect(Screen.width * 0.1f, Screen.height * 0.4f, Screen.width * 0.8f, Screen.height * 0.2f),
                 "<size="+(Screen.width * 0.08f)+"><color=white>COMPLETE</color></size>");
 
-                if (PlayerPrefs.GetInt(SaveName) > timer) {
+                if (PlayerPrefs.GetInt(SaveName) == 0 || PlayerPrefs.GetInt(SaveName) > timer) {
                     GUI.Box(new Rect(Screen.width * 0.1f, Screen.height * 0.52f, Screen.width * 0.8f, Screen.height * 0.2f),
                     "<color=#FF8400FF><size="+(Screen.width * 0.03f)+ ">"+main.finalTimer+"</size>\n<size="+(Screen.width * 0.02f)+">THE BEST TIME RECORD</size></color>");
                 } else {
@@ -535,7 +535,7 @@ public class GUITest_script : MonoBehaviour
             main.mainTimer = timer;
 
             string minutes = Mathf.Floor(timer / 60).ToString("00");
-            string seconds = (timer % 60).ToString("00");
+            string seconds = Mathf.Floor(timer % 60).ToString("00");
 
             main.finalTimer = minutes + ":" + seconds;
         }

@@ -34,10 +34,10 @@ public class backmovment : MonoBehaviour {
     }
     public virtual void Move () {
         if (AlwaysMove) {
-            speed = -0.5f * (2 / bgFactor + 1);
+            speed = -0.5f * (2f / bgFactor + 1);
         }
         else {
-            speed = -0.5f * (main.mainSpeed / bgFactor + 1);
+            speed = -0.5f * ((float)main.mainSpeed / bgFactor + 1);
         }
         if (main.mainSpeed < 0 && !(speed >= 0)) {
             speed = speed * -1;
