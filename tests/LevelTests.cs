@@ -356,7 +356,7 @@ public class LevelTests
         {
             Scenes.Picture(go, "portal-end");
             Scenes.Box(go, 1, 1, true);
-            var end = go.AddComponent<d>();
+            var end = go.AddComponent<portalEndScript>();
             end.PortalCircle = Hazards.Portal();
             end.EndSprite = new Sprite { name = "portal-closed" };
         });

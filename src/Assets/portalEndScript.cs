@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class d : MonoBehaviour {
+public class portalEndScript : MonoBehaviour {
 
 	public Sprite EndSprite;
 	public GameObject RidertoDestroy;
