@@ -21,7 +21,7 @@ public class CtrBtnScript : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-		((actionScript) GameCntr.GetComponent(typeof(actionScript))).makeAction(ActionType);
+		GameCntr.GetComponent<actionScript>().makeAction(ActionType);
 	}
 	
 	public virtual void Main() {}

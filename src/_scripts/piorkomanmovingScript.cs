@@ -18,8 +18,8 @@ public float RunSpeed;
 
 	// Use this for initialization
 	public void Start () {	
-	piorkomanAnim = (Animator)transform.GetComponent(typeof(Animator));
-	pmAudio = (AudioSource)transform.GetComponent(typeof(AudioSource));
+	piorkomanAnim = transform.GetComponent<Animator>();
+	pmAudio = transform.GetComponent<AudioSource>();
 	
 	}
 	

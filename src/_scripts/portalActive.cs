@@ -24,7 +24,7 @@ private int Counter = 0;
 		  PortalCircleObj = GameObject.Find("portal_0(Clone)");
 		  PortalCircleObj.transform.name = "portal";  
 		  PortalCircleObj.transform.parent = transform;
-		  if (main.soundeffects == false) { ((AudioSource)PortalCircleObj.transform.GetComponent(typeof(AudioSource))).mute = true; }
+		  if (main.soundeffects == false) { PortalCircleObj.transform.GetComponent<AudioSource>().mute = true; }
 	
       Counter = 1;}
 	}

@@ -10,7 +10,7 @@ private int Counter = 0;
 	
 	public void Awake() 
 	{
-    if (main.soundeffects == false) { ((AudioSource)transform.GetComponent(typeof(AudioSource))).mute = true; }
+    if (main.soundeffects == false) { transform.GetComponent<AudioSource>().mute = true; }
 	}
 
 	public void Update () {

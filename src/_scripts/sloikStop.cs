@@ -18,9 +18,9 @@ public GameObject SloikController;
 	public void OnTriggerEnter2D(Collider2D obj) 
 	{
 	 if (obj.transform.name == "stopper") { 	    
-		((sloikMachineScript)SloikController.GetComponent(typeof(sloikMachineScript))).StopMove();
+		SloikController.GetComponent<sloikMachineScript>().StopMove();
 		main.mainSpeed = 0;
-		((rider)main.Rider.GetComponent(typeof(rider))).TestRider();
+		main.Rider.GetComponent<rider>().TestRider();
 		main.a_change = false;
 	    main.realSpeed = 0;			
 		}

@@ -49,10 +49,10 @@ public void OnTriggerExit2D(Collider2D obj)
 		{
 			{      
 		    obj.transform.parent = GameObject.Find("LEVEL").transform;			
-		    if ( ( (rider)obj.transform.GetComponent(typeof(rider)) ).OnGround == false) 
+		    if ( obj.transform.GetComponent<rider>().OnGround == false) 
 		     {
 		      main.OnSit = false;
-	          ( (rider)obj.transform.GetComponent(typeof(rider)) ).riderXoque = true;
+	          obj.transform.GetComponent<rider>().riderXoque = true;
 			 }
 			}
            }

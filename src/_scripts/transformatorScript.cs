@@ -28,7 +28,7 @@ public void Update() {
 	 GameObject obl = GameObject.Find("electric-impulse(Clone)");
 	 obl.transform.parent = transform;
 	 obl.transform.name = "impulse";
-	 ((ElectricImpulseScript)obl.transform.GetComponent(typeof(ElectricImpulseScript))).AddVader(EndPoint.transform.localPosition);
+	 obl.transform.GetComponent<ElectricImpulseScript>().AddVader(EndPoint.transform.localPosition);
 	 ImpulsActive++;
 	
 	} 

@@ -25,7 +25,7 @@ private int wCounter = 0;
 	// Use this for initialization
 	public void Start () {
 		WieslawStatue = transform.Find("wieslawShadow/wieslaw-main").gameObject;
-		WieslawAnim = (Animator)WieslawStatue.GetComponent(typeof(Animator));
+		WieslawAnim = WieslawStatue.GetComponent<Animator>();
 		PreposeImg = transform.Find("wieslawShadow/wieslaw-main/nextPoseIcon").gameObject;
 		PreposeNum = transform.Find("wieslawShadow/wieslaw-main/nextPoseNum").gameObject;
 		ChangeSprite(PreposeImg,NoPose);
@@ -34,7 +34,7 @@ private int wCounter = 0;
 	
 	public void ChangeSprite(GameObject PreposeType, object PreImg)
 	{
-	SpriteRenderer srrSpriteRenderer = ((SpriteRenderer)PreposeType.GetComponent(typeof(SpriteRenderer)));
+	SpriteRenderer srrSpriteRenderer = PreposeType.GetComponent<SpriteRenderer>();
 	srrSpriteRenderer.sprite = (Sprite)PreImg;
 	}
 	

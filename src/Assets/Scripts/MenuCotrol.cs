@@ -52,7 +52,7 @@ public class MenuCotrol : UnityEngine.MonoBehaviour
         
         public virtual void OpenFullBlack ()
         {
-            fullBg = ((UnityEngine.Component)(UnityEngine.Transform)UnityEngine.Object.Instantiate(menu_full,UnityEngine.GameObject.Find("Main Camera").transform.position,UnityEngine.Quaternion.identity)).gameObject;
+            fullBg = ((UnityEngine.Transform)UnityEngine.Object.Instantiate(menu_full,UnityEngine.GameObject.Find("Main Camera").transform.position,UnityEngine.Quaternion.identity)).gameObject;
             fullBg.transform.name = "fullBlack";
             int a = 10;
             UnityEngine.Vector3 position = fullBg.transform.position;

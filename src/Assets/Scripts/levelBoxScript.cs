@@ -9,7 +9,7 @@ public class levelBoxScript : UnityEngine.MonoBehaviour
         
         public virtual void Awake ()
         {
-            LevelBox = ((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).gameObject;
+            LevelBox = transform.parent.gameObject;
             LevelName = total.ActiveLevelName;
         }
         
@@ -23,7 +23,7 @@ public class levelBoxScript : UnityEngine.MonoBehaviour
             {
                 if (total.ActiveLevelName != string.Empty)
                 {
-                    ((UnityEngine.TextMesh)((UnityEngine.Component)TextMeshBox.transform).GetComponent(typeof(UnityEngine.TextMesh))).text = "loading...";
+                    TextMeshBox.transform.GetComponent<UnityEngine.TextMesh>().text = "loading...";
                     sound.PlaySound("menu-chrump");
                     UnityEngine.Application.LoadLevel(LevelName);
                 }
@@ -38,7 +38,7 @@ public class levelBoxScript : UnityEngine.MonoBehaviour
         
         public virtual void AddLevelName (string name)
         {
-            LevelName = (string)name;
+            LevelName = name;
         }
         
         public virtual void Main ()

@@ -64,20 +64,20 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
             LevelNum = UnityEngine.GameObject.Find("LevelNum");
             LevelTime = UnityEngine.GameObject.Find("LevelTime");
             LevelPlay = UnityEngine.GameObject.Find("LevelPlayBtn");
-            ((UnityEngine.TextMesh)LevelNum.GetComponent(typeof(UnityEngine.TextMesh))).text = string.Empty + BtnName;
+            LevelNum.GetComponent<UnityEngine.TextMesh>().text = string.Empty + BtnName;
             int score = UnityEngine.PlayerPrefs.GetInt(SaveVarName);
             string min = UnityEngine.Mathf.Floor(score / 60).ToString("00");
             string sec = (score % 60).ToString("00");
             string mtext = min + ":" + sec;
             if (UnityEngine.PlayerPrefs.GetInt(SaveVarName) == 0)
             {
-                ((UnityEngine.TextMesh)LevelTime.GetComponent(typeof(UnityEngine.TextMesh))).text = string.Empty;
+                LevelTime.GetComponent<UnityEngine.TextMesh>().text = string.Empty;
             }
             else
             {
-                ((UnityEngine.TextMesh)LevelTime.GetComponent(typeof(UnityEngine.TextMesh))).text = "BEST TIME: " + mtext;
+                LevelTime.GetComponent<UnityEngine.TextMesh>().text = "BEST TIME: " + mtext;
             }
-            ((levelBoxScript)LevelPlay.GetComponent(typeof(levelBoxScript))).AddLevelName(LevelName);
+            LevelPlay.GetComponent<levelBoxScript>().AddLevelName(LevelName);
             total.LevelwindowOpen = true;
             total.ActiveLevelName = LevelName;
         }
@@ -87,13 +87,13 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
             if (!Checked)
             {
                 Checked = true;
-                ((UnityEngine.SpriteRenderer)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.SpriteRenderer))).color = WorldColor;
+                GetComponent<UnityEngine.SpriteRenderer>().color = WorldColor;
                 if (UnityEngine.PlayerPrefs.GetInt(SaveVarName) == 0)
                 {
                     return;
                 }
-                ((UnityEngine.SpriteRenderer)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(1,1,1,1);
-                ((UnityEngine.SpriteRenderer)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = ActiveTexture;
+                GetComponent<UnityEngine.SpriteRenderer>().color = new UnityEngine.Color(1,1,1,1);
+                GetComponent<UnityEngine.SpriteRenderer>().sprite = ActiveTexture;
                 if (total.LastLevel < BtnName)
                 {
                     total.LastLevel = BtnName;
@@ -101,7 +101,7 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
                 UnityEngine.GameObject levelLink;
                 foreach (int connection in ConectionList){
                     levelLink = UnityEngine.GameObject.Find("level" + connection);
-                    ((levelBtnScript)levelLink.GetComponent(typeof(levelBtnScript))).TestAcces();
+                    levelLink.GetComponent<levelBtnScript>().TestAcces();
                 }
             }
         }

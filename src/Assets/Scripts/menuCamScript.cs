@@ -22,12 +22,12 @@ public class menuCamScript : UnityEngine.MonoBehaviour
             {
                 total.LastLevel = UnityEngine.PlayerPrefs.GetInt("lastPassLevel");
                 UnityEngine.PlayerPrefs.SetInt("lastPassLevel" , 0);
-                float n = ((UnityEngine.Transform)Mapa.transform).position.x - ((UnityEngine.Transform)UnityEngine.GameObject.Find("level" + total.LastLevel).transform).position.x;
+                float n = Mapa.transform.position.x - UnityEngine.GameObject.Find("level" + total.LastLevel).transform.position.x;
                 UnityEngine.Vector3 levelPosition = Mapa.transform.position;
                 levelPosition.x = n;
                 Mapa.transform.position = levelPosition;
             }
-            MapaW = ((UnityEngine.Collider2D)((UnityEngine.Component)Mapa.transform).GetComponent(typeof(UnityEngine.BoxCollider2D))).bounds.size.x;
+            MapaW = Mapa.transform.GetComponent<UnityEngine.BoxCollider2D>().bounds.size.x;
             float vec = ScreenWunits * -1;
             UnityEngine.Vector3 logoPosition = LogoMenu.transform.localPosition;
             logoPosition.x = vec;
@@ -53,7 +53,7 @@ public class menuCamScript : UnityEngine.MonoBehaviour
                 if (UnityEngine.Input.GetMouseButton(0))
                 {
                     float a = (MapaW - ScreenWunits) * -1;
-                    if (((UnityEngine.Transform)Mapa.transform).position.x < a)
+                    if (Mapa.transform.position.x < a)
                     {
                         float h = a;
                         UnityEngine.Vector3 leftLimit = Mapa.transform.position;
@@ -64,7 +64,7 @@ public class menuCamScript : UnityEngine.MonoBehaviour
                     {
                         MoveMap();
                     }
-                    if (((UnityEngine.Transform)Mapa.transform).position.x > ScreenWunits * -1)
+                    if (Mapa.transform.position.x > ScreenWunits * -1)
                     {
                         float l = ScreenWunits * -1;
                         UnityEngine.Vector3 rightLimit = Mapa.transform.position;
@@ -86,7 +86,7 @@ public class menuCamScript : UnityEngine.MonoBehaviour
                 float dragDistance = UnityEngine.Mathf.Abs(UnityEngine.Mathf.Abs(StartScreenPos) - UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.x));
                 if (dragDistance > 25)
                 {
-                    float o = ((UnityEngine.Transform)Mapa.transform).position.x - (ScreenPosition - UnityEngine.Input.mousePosition.x) * 0.01f;
+                    float o = Mapa.transform.position.x - (ScreenPosition - UnityEngine.Input.mousePosition.x) * 0.01f;
                     UnityEngine.Vector3 movedPosition = Mapa.transform.position;
                     movedPosition.x = o;
                     Mapa.transform.position = movedPosition;

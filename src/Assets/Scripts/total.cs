@@ -23,7 +23,7 @@ public static string GuiScreen;
         
         public virtual void Start ()
         {
-            ((levelBtnScript)StartLevel.GetComponent(typeof(levelBtnScript))).TestAcces();
+            StartLevel.GetComponent<levelBtnScript>().TestAcces();
             totalMapa = UnityEngine.GameObject.Find("totalMapa");
             LevelwindowOpen = false;
             UnityEngine.PlayerPrefs.SetInt("FinalShorter" , 0);
@@ -34,33 +34,33 @@ public static string GuiScreen;
             if (InMove)
             {
                 UnityEngine.GameObject a = UnityEngine.GameObject.Find("level" + LastLevel);
-                float mapaX = ((UnityEngine.Transform)totalMapa.transform).position.x;
-                UnityEngine.Vector3 mapaPosition = ((UnityEngine.Transform)totalMapa.transform).position;
+                float mapaX = totalMapa.transform.position.x;
+                UnityEngine.Vector3 mapaPosition = totalMapa.transform.position;
                 UnityEngine.Vector2 PMapa = new UnityEngine.Vector2(mapaX,mapaPosition.y);
-                float targetX = ((UnityEngine.Transform)totalMapa.transform).position.x - ((UnityEngine.Transform)a.transform).position.x;
-                UnityEngine.Vector3 targetPosition = ((UnityEngine.Transform)totalMapa.transform).position;
+                float targetX = totalMapa.transform.position.x - a.transform.position.x;
+                UnityEngine.Vector3 targetPosition = totalMapa.transform.position;
                 UnityEngine.Vector2 PTarget = new UnityEngine.Vector2(targetX,targetPosition.y);
                 float xdis = UnityEngine.Mathf.Abs(PMapa.x - PTarget.x);
                 if (PMapa.x < PTarget.x)
                 {
                     float b = PMapa.x + xdis * 0.3f;
-                    UnityEngine.Vector3 forward = ((UnityEngine.Transform)totalMapa.transform).position;
+                    UnityEngine.Vector3 forward = totalMapa.transform.position;
                     forward.x = b;
-                    ((UnityEngine.Transform)totalMapa.transform).position = forward;
+                    totalMapa.transform.position = forward;
                 }
                 else
                 {
                     float o = PMapa.x - xdis * 0.3f;
-                    UnityEngine.Vector3 backward = ((UnityEngine.Transform)totalMapa.transform).position;
+                    UnityEngine.Vector3 backward = totalMapa.transform.position;
                     backward.x = o;
-                    ((UnityEngine.Transform)totalMapa.transform).position = backward;
+                    totalMapa.transform.position = backward;
                 }
                 if (xdis <= 0.1f)
                 {
                     float k = PTarget.x;
-                    UnityEngine.Vector3 arrived = ((UnityEngine.Transform)totalMapa.transform).position;
+                    UnityEngine.Vector3 arrived = totalMapa.transform.position;
                     arrived.x = k;
-                    ((UnityEngine.Transform)totalMapa.transform).position = arrived;
+                    totalMapa.transform.position = arrived;
                     InMove = false;
                     LevelwindowOpen = false;
                     MenuTouchMove = false;

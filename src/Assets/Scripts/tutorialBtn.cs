@@ -10,11 +10,11 @@ public class tutorialBtn : UnityEngine.MonoBehaviour
             {
                 if (BtnType == "continue")
                 {
-                    ((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject.active = false;
+                    gameObject.active = false;
                 }
                 if (BtnType == "newGame")
                 {
-                    ((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject.active = false;
+                    gameObject.active = false;
                 }
             }
         }

@@ -25,7 +25,7 @@ public class finaljump : MonoBehaviour
 	public void OnTriggerEnter2D( Collider2D obj )
 	{
 		if(obj.transform.name == "PORK"){
-			((rider)(main.Rider.GetComponent(typeof(rider)))).toTopPork();
+			main.Rider.GetComponent<rider>().toTopPork();
 			main.NoAction = true;
 			main.mainSpeed = 8;
 		}

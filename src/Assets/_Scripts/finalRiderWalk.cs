@@ -17,7 +17,7 @@ public class finalRiderWalk : MonoBehaviour
 	
 	public void  Awake ()
 	{
-		RiderAnim = ((Animator)(( transform).GetComponent("Animator")));
+		RiderAnim = transform.GetComponent<Animator>();
 		FinalController = GameObject.Find("sleeper-in-bed");
 	}
 	
@@ -41,12 +41,12 @@ public class finalRiderWalk : MonoBehaviour
 		{
 			RiderAnim.SetTrigger("getMug");
 			Destroy(obj.gameObject);
-			( FinalController.GetComponent(typeof(bedtoTitles_script)) as bedtoTitles_script ).BanjoGo();
+			FinalController.GetComponent<bedtoTitles_script>().BanjoGo();
 		}
 		
 		if( obj.gameObject.transform.name == "Riderstop")
 		{
-			( FinalController.GetComponent(typeof(bedtoTitles_script)) as bedtoTitles_script ).RiderStop();
+			FinalController.GetComponent<bedtoTitles_script>().RiderStop();
 			RiderAnim.SetTrigger("stop");
 			walk = false;
 			Destroy(obj.gameObject);

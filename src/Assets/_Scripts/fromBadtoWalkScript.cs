@@ -18,7 +18,7 @@ public class fromBadtoWalkScript : MonoBehaviour
 	
 	public void StandUp()
 	{
-		( FinalController.GetComponent(typeof(bedtoTitles_script)) as bedtoTitles_script ).RiderStand();
+		FinalController.GetComponent<bedtoTitles_script>().RiderStand();
 		Destroy(gameObject);
 	}
 }

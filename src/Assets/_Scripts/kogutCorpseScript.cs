@@ -37,7 +37,7 @@ public class kogutCorpseScript : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		CorpseAnim = ((Animator)(Corpse.transform.GetComponent("Animator")));
+		CorpseAnim = Corpse.transform.GetComponent<Animator>();
 		transform.parent = ScreenCenter.transform;
 		
 		
@@ -151,7 +151,7 @@ public class kogutCorpseScript : MonoBehaviour
 		
 	public void KukurykuAtack()
 	{
-		((Animator)( Corpse.transform).GetComponent("Animator")).SetTrigger("kukriquuu");
+		Corpse.transform.GetComponent<Animator>().SetTrigger("kukriquuu");
 	}		
 	
 	//ATAKI
@@ -241,7 +241,7 @@ public class kogutCorpseScript : MonoBehaviour
 		tmpNewClock.transform.name = "muchaClock";
 	
 		
-		((muchaScript)tmpNewClock.GetComponent(typeof(muchaScript))).LauchOnPos(tmpRand);
+		tmpNewClock.GetComponent<muchaScript>().LauchOnPos(tmpRand);
 	}
 	
 	

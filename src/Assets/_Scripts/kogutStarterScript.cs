@@ -15,7 +15,7 @@ public class kogutStarterScript : MonoBehaviour
 	public void Start()
 	{
 		kurzContainer = GameObject.Find("kurzContainer");
-		ThisAnim = ((Animator)(transform.GetComponent("Animator")));
+		ThisAnim = transform.GetComponent<Animator>();
 		
 	}
 	
@@ -35,10 +35,10 @@ public class kogutStarterScript : MonoBehaviour
 		{
 			if(tmpRC.transform.name == "brick-wall_bg")
 			{
-				( kurzContainer.GetComponent(typeof(kurzController)) as kurzController ).PutKurz(new Vector3(tmpRC.transform.position.x, tmpRC.transform.position.y, 0.0f) );
+				kurzContainer.GetComponent<kurzController>().PutKurz(new Vector3(tmpRC.transform.position.x, tmpRC.transform.position.y, 0.0f) );
 			}
 			
-			((KogutWakeUpScript)(OpenTriger.GetComponent(typeof(KogutWakeUpScript)))).PassToAction();
+			OpenTriger.GetComponent<KogutWakeUpScript>().PassToAction();
 		}
 		
 		

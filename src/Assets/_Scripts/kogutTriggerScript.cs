@@ -47,10 +47,10 @@ public class kogutTriggerScript : MonoBehaviour
 				
 				if( trigOut == true)
 				{
-					( SleepyKogut.GetComponent(typeof(kogutCorpseScript)) as kogutCorpseScript ).Out();
+					SleepyKogut.GetComponent<kogutCorpseScript>().Out();
 					sound.ChangeSound("slow");
 				}else{
-					(SleepyKogut.GetComponent(typeof(kogutCorpseScript)) as kogutCorpseScript).In();
+					SleepyKogut.GetComponent<kogutCorpseScript>().In();
 					sound.ChangeSound("fast");
 					bgInProcess = true;
 				}

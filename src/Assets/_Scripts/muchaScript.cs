@@ -131,7 +131,7 @@ public class muchaScript : MonoBehaviour
 		if(obj.transform.name == "PORK" || obj.transform.name == "RIDER")
 		{
 			main.AddDemage(1);
-			(kurzContainer.GetComponent(typeof(kurzController)) as kurzController).PutKurz(new Vector3(transform.position.x, transform.position.y, 0.0f) );
+			kurzContainer.GetComponent<kurzController>().PutKurz(new Vector3(transform.position.x, transform.position.y, 0.0f) );
 			Destroy(gameObject);
 		}
 	}

@@ -17,7 +17,7 @@ public class BDgEndScript : UnityEngine.MonoBehaviour
     public void OnTriggerEnter2D(Collider2D obj)
     {
         if (obj.transform.name == "bigDog_head")
-            ((BigDogEnd)GameObject.Find("DogEndTrigger").GetComponent(typeof(BigDogEnd))).AllBack();
+            GameObject.Find("DogEndTrigger").GetComponent<BigDogEnd>().AllBack();
         
         
     }

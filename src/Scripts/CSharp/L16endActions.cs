@@ -21,8 +21,8 @@ public class L16endActions : UnityEngine.MonoBehaviour
         if (obj.transform.name == "greenKomar_0")
         {
             main.mainSpeed = 0;
-            ((rider)main.Rider.GetComponent(typeof(rider))).TestRider();
-            main.a_change = (bool)false;
+            main.Rider.GetComponent<rider>().TestRider();
+            main.a_change = false;
             main.realSpeed = 0;
             Destroy(obj.transform.parent.gameObject);
             GCboom();
@@ -39,16 +39,16 @@ public class L16endActions : UnityEngine.MonoBehaviour
 
     public void GCboom()
     {
-        acidPlama1.active = (bool)true;
-        acidPlama2.active = (bool)true;
-        acidPlama3.active = (bool)true;
+        acidPlama1.active = true;
+        acidPlama2.active = true;
+        acidPlama3.active = true;
         foreach (Transform plamaPart in this.acidPlama1.transform)
         {
-            ((kurzController)this.kurzContainer.GetComponent(typeof(kurzController))).PutKurz(new Vector3(plamaPart.transform.position.x,plamaPart.transform.position.y,0));
+            this.kurzContainer.GetComponent<kurzController>().PutKurz(new Vector3(plamaPart.transform.position.x,plamaPart.transform.position.y,0));
         }
         foreach (Transform plamaPart in this.acidPlama3.transform)
         {
-            ((kurzController)this.kurzContainer.GetComponent(typeof(kurzController))).PutKurz(new Vector3(plamaPart.transform.position.x,plamaPart.transform.position.y,0));
+            this.kurzContainer.GetComponent<kurzController>().PutKurz(new Vector3(plamaPart.transform.position.x,plamaPart.transform.position.y,0));
         }
         
     }

@@ -26,9 +26,9 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
         if (obj.transform.name == "PORK")
         {
             main.mainSpeed = 0;
-            ((rider)main.Rider.GetComponent(typeof(rider))).TestRider();
-            main.NoAction = (bool)true;
-            main.a_change = (bool)false;
+            main.Rider.GetComponent<rider>().TestRider();
+            main.NoAction = true;
+            main.a_change = false;
             main.realSpeed = 0;
             this.CamPosition = main.CameraView.transform.position.x;
             this.ActionProces = 1;
@@ -46,7 +46,7 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
         if (this.ActionProces == 2)
         {
             Destroy(this.Cuatka2destroy.gameObject);
-            this.Cloud2show.active = (bool)true;
+            this.Cloud2show.active = true;
             this.ActionProces = 3;
             sound.ChangeSound("fast");
             Instantiate(this.GreenComar,this.Cloud2show.transform.position,Quaternion.identity);
@@ -74,9 +74,9 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
         {
             counter = counter + 1;
             main.realSpeed = 2;
-            main.NoAction = (bool)false;
-            main.a_change = (bool)true;
-            ((greenComarScript)GameObject.Find("GreenComar").GetComponent(typeof(greenComarScript))).startMoving();
+            main.NoAction = false;
+            main.a_change = true;
+            GameObject.Find("GreenComar").GetComponent<greenComarScript>().startMoving();
             Destroy(this.gameObject);
         }
         
@@ -93,17 +93,17 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
         
         foreach (Transform cloudPart in this.Cloud2show.transform)
         {
-            float alpha = ((SpriteRenderer)cloudPart.GetComponent(typeof(SpriteRenderer))).color.a;
-            Color fadedColor = ((SpriteRenderer)cloudPart.GetComponent(typeof(SpriteRenderer))).color;
-            fadedColor.a = alpha - Mathf.Floor((float)UnityEngine.Random.Range((int)1, (int)5))*0.1f;
-            ((SpriteRenderer)cloudPart.GetComponent(typeof(SpriteRenderer))).color = fadedColor;
+            float alpha = cloudPart.GetComponent<SpriteRenderer>().color.a;
+            Color fadedColor = cloudPart.GetComponent<SpriteRenderer>().color;
+            fadedColor.a = alpha - Mathf.Floor(UnityEngine.Random.Range(1, 5))*0.1f;
+            cloudPart.GetComponent<SpriteRenderer>().color = fadedColor;
             if (!(alpha >= 0.1f))
             {
                 Destroy(cloudPart.transform.gameObject);
             }
             
         }
-        ((kurzController)this.kurzContainer.GetComponent(typeof(kurzController))).PutKurz(new Vector3(this.Cloud2show.transform.position.x,this.Cloud2show.transform.position.y+4,0));
+        this.kurzContainer.GetComponent<kurzController>().PutKurz(new Vector3(this.Cloud2show.transform.position.x,this.Cloud2show.transform.position.y+4,0));
     }
 
     public void MoveCamX()

@@ -9,7 +9,7 @@ public class acidBallScript : UnityEngine.MonoBehaviour
     {
         this.transform.name = "acidBall";
         if (!main.soundeffects)
-            ((AudioSource)transform.GetComponent(typeof(AudioSource))).mute = (bool)true;
+            transform.GetComponent<AudioSource>().mute = true;
         
         
     }

@@ -13,7 +13,7 @@ public class acidBarrilTotalScript : UnityEngine.MonoBehaviour
     
     public void Start()
     {
-        APAnim = (Animator)AcidPlusk.GetComponent(typeof(Animator));
+        APAnim = AcidPlusk.GetComponent<Animator>();
     }
 
     public void Update()
@@ -41,8 +41,8 @@ public class acidBarrilTotalScript : UnityEngine.MonoBehaviour
             main.DeadComment = "Acid things... =(";
             Destroy(obj.gameObject);
             main.mainSpeed = 0;
-            main.NoAction = (bool)true;
-            main.a_change = (bool)false;
+            main.NoAction = true;
+            main.a_change = false;
             main.realSpeed = 0;
             this.FinalEnd = true;
         }

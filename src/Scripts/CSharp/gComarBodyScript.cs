@@ -9,7 +9,7 @@ public class gComarBodyScript : UnityEngine.MonoBehaviour
         {
             main.AddDemage(10);
             main.DeadComment = "AcidMosquito got U!";
-            ((kurzController)GameObject.Find("kurzContainer").GetComponent(typeof(kurzController))).PutKurz(new Vector3(this.transform.position.x+2,this.transform.position.y,0));
+            GameObject.Find("kurzContainer").GetComponent<kurzController>().PutKurz(new Vector3(this.transform.position.x+2,this.transform.position.y,0));
         }
         
         

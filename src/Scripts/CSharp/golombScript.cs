@@ -17,30 +17,30 @@ public class golombScript : UnityEngine.MonoBehaviour
     public void Awake()
     {
         StartPoint = transform.position.y;
-        this.DifAnimation = (int)UnityEngine.Random.Range((int)0, (int)3);
+        this.DifAnimation = UnityEngine.Random.Range(0, 3);
         this.saudio = (AudioSource)GetComponent(typeof(AudioSource));
         this.Anim = (Animator)GetComponent(typeof(Animator));
-        this.shadow = (GameObject)transform.Find("shadow").gameObject;
+        this.shadow = transform.Find("shadow").gameObject;
         if (DifAnimation == 0)
         {
-            Anim.CrossFade("golomb1-normal", (float)0);
-            DirLeft = UnityEngine.Random.Range((float)-1, (float)1);
+            Anim.CrossFade("golomb1-normal", 0);
+            DirLeft = UnityEngine.Random.Range(-1f, 1f);
             DirUp = 5 + DirLeft;
         }
         
         
         if (DifAnimation == 1)
         {
-            Anim.CrossFade("golomb2-normal", (float)0);
-            DirLeft = UnityEngine.Random.Range((float)-1, (float)1);
+            Anim.CrossFade("golomb2-normal", 0);
+            DirLeft = UnityEngine.Random.Range(-1f, 1f);
             DirUp = 5 + DirLeft;
         }
         
         
         if (DifAnimation == 2)
         {
-            Anim.CrossFade("golomb3-normal", (float)0);
-            DirLeft = UnityEngine.Random.Range((float)-3, (float)0);
+            Anim.CrossFade("golomb3-normal", 0);
+            DirLeft = UnityEngine.Random.Range((float)-3, 0);
             DirUp = 7 + DirLeft;
         }
         

@@ -33,10 +33,10 @@ public class greenComarScript : UnityEngine.MonoBehaviour
     private int GCactionProcess;
     public greenComarScript()
     {
-        this.VerticalDir = (int)1;
-        this.verticalSpeed = (int)2;
-        this.GCshootDelay = (int)1;
-        this.firstTrip = (bool)true;
+        this.VerticalDir = 1;
+        this.verticalSpeed = 2;
+        this.GCshootDelay = 1;
+        this.firstTrip = true;
     }
 
     public void Start()
@@ -52,9 +52,9 @@ public class greenComarScript : UnityEngine.MonoBehaviour
     public void Update()
     {
         if (!main.soundeffects)
-            ((AudioSource)transform.GetComponent(typeof(AudioSource))).mute = (bool)true;
+            transform.GetComponent<AudioSource>().mute = true;
         else
-            ((AudioSource)transform.GetComponent(typeof(AudioSource))).mute = (bool)false;
+            transform.GetComponent<AudioSource>().mute = false;
         
         
         
@@ -108,7 +108,7 @@ public class greenComarScript : UnityEngine.MonoBehaviour
 
     public void electionFirePos()
     {
-        float firePos = Mathf.Floor((float)UnityEngine.Random.Range((int)0, (int)3));
+        float firePos = Mathf.Floor(UnityEngine.Random.Range(0, 3));
         if(firePos == 0) this.VerticalMove = true;
         else if(firePos == 1)
         {

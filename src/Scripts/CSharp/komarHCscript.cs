@@ -40,7 +40,7 @@ public class komarHCscript : UnityEngine.MonoBehaviour
 
     public void lauch()
     {
-        ((Animator)this.transform.GetComponent(typeof(Animator))).SetTrigger("throw");
+        this.transform.GetComponent<Animator>().SetTrigger("throw");
     }
 
     public void Operationstart(string type)
@@ -56,7 +56,7 @@ public class komarHCscript : UnityEngine.MonoBehaviour
 
     public void SueltaLo()
     {
-        ((Animator)this.transform.GetComponent(typeof(Animator))).ResetTrigger("throw");
+        this.transform.GetComponent<Animator>().ResetTrigger("throw");
         string throwType = this.TypeOfThrow;
         if(throwType == "beczki") this.BeczkiAtack();
         else if(throwType == "jumpDown") this.jumpDownAtack();
@@ -69,7 +69,7 @@ public class komarHCscript : UnityEngine.MonoBehaviour
         GameObject pack = GameObject.Find("packet(Clone)");
         pack.transform.parent = this.transform;
         pack.transform.name = "pack";
-        ((packetScript)pack.transform.GetComponent(typeof(packetScript))).ChargePacks(this.beczka,this.beczka,this.beczka,this.perro);
+        pack.transform.GetComponent<packetScript>().ChargePacks(this.beczka,this.beczka,this.beczka,this.perro);
     }
 
     public void jumpDownAtack()
@@ -82,7 +82,7 @@ public class komarHCscript : UnityEngine.MonoBehaviour
             GameObject pack = GameObject.Find("packet(Clone)");
             pack.transform.parent = this.transform;
             pack.transform.name = "pack";
-            ((packetScript)pack.transform.GetComponent(typeof(packetScript))).ChargePacks(this.tubo,this.box,this.tubo,this.box);
+            pack.transform.GetComponent<packetScript>().ChargePacks(this.tubo,this.box,this.tubo,this.box);
         }
         
         

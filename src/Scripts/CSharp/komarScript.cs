@@ -76,7 +76,7 @@ public class komarScript : UnityEngine.MonoBehaviour
             this.audioBigComar.volume = 0.95f;
             this.clueOperation = true;
             this.StartPos = this.transform.localPosition;
-            ((komarHCscript)HandsController.GetComponent(typeof(komarHCscript))).Operationstart(this.TypeOfOperation);
+            HandsController.GetComponent<komarHCscript>().Operationstart(this.TypeOfOperation);
         }
         
         
@@ -96,7 +96,7 @@ public class komarScript : UnityEngine.MonoBehaviour
         if (!(this.transform.localPosition.y <= 8))
         {
             this.flyAwayOn = false;
-            ((komarHCscript)HandsController.GetComponent(typeof(komarHCscript))).OperationEnd();
+            HandsController.GetComponent<komarHCscript>().OperationEnd();
         }
         
         

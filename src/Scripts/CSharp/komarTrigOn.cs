@@ -23,12 +23,12 @@ public class komarTrigOn : UnityEngine.MonoBehaviour
         {
             if (Ontype)
             {
-                ((komarScript)KomartoCall.GetComponent(typeof(komarScript))).OperationStart(this.TypeOfKomar);
+                KomartoCall.GetComponent<komarScript>().OperationStart(this.TypeOfKomar);
                 sound.ChangeSound("fast");
             }
             else
             {
-                ((komarScript)KomartoCall.GetComponent(typeof(komarScript))).OperationEnd();
+                KomartoCall.GetComponent<komarScript>().OperationEnd();
                 sound.ChangeSound("slow");
             }
             

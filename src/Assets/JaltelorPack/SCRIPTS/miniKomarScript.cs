@@ -18,7 +18,7 @@ public class miniKomarScript : MonoBehaviour {
 
     this.TargetPlace = GameObject.Find("PORK").transform.position.y;
     if(TargetPlace>this.transform.position.y)FromUp=1;
-    float ykExtralays = Mathf.Floor((float)(Random.Range(0,3)));
+    float ykExtralays = Mathf.Floor(Random.Range(0,3));
     this.audioMiniComar = this.GetComponent<AudioSource>();
  
     switch((int)ykExtralays){

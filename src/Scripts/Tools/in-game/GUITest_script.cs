@@ -365,16 +365,16 @@ public class GUITest_script : MonoBehaviour
                 //Controll's buttons...
                 if (PlayerPrefs.GetInt ("ControllsOptions") == 1) {
                     if (GUI.RepeatButton (new Rect (0, Screen.height * 0.66f, Screen.height * 0.3f, Screen.height * 0.3f), string.Empty)) {
-                        ((actionScript)GameObject.Find ("GameController").GetComponent (typeof(actionScript))).makeAction ("crouch");
+                        GameObject.Find ("GameController").GetComponent<actionScript>().makeAction ("crouch");
                     }
                 
                     //jumping
                     if (GUI.RepeatButton (new Rect (0, Screen.height * 0.345f, Screen.height * 0.3f, Screen.height * 0.3f), string.Empty)) {
-                        ((actionScript)GameObject.Find ("GameController").GetComponent (typeof(actionScript))).makeAction ("jump");
+                        GameObject.Find ("GameController").GetComponent<actionScript>().makeAction ("jump");
                     }
                 
                     if (GUI.RepeatButton (new Rect (0, Screen.height * 0.03f, Screen.height * 0.3f, Screen.height * 0.3f), string.Empty)) {
-                        ((actionScript)GameObject.Find ("GameController").GetComponent (typeof(actionScript))).makeAction ("throw");
+                        GameObject.Find ("GameController").GetComponent<actionScript>().makeAction ("throw");
                     }
                 
                     if (GUI.RepeatButton (new Rect (Screen.width - Screen.height * 0.5f, Screen.height * 0.68f, Screen.height * 0.25f, Screen.height * 0.3f), string.Empty)) {
@@ -388,16 +388,16 @@ public class GUITest_script : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("ControllsOptions") == 0) {
                     if (GUI.RepeatButton (new Rect (Screen.width - Screen.height * 0.3f, Screen.height * 0.66f, Screen.height * 0.3f, Screen.height * 0.3f), string.Empty)) {
-                        ((actionScript)GameObject.Find ("GameController").GetComponent (typeof(actionScript))).makeAction ("crouch");
+                        GameObject.Find ("GameController").GetComponent<actionScript>().makeAction ("crouch");
                     }
                 
                     //jumping
                     if (GUI.RepeatButton (new Rect (Screen.width - Screen.height * 0.3f, Screen.height * 0.345f, Screen.height * 0.3f, Screen.height * 0.3f), string.Empty)) {
-                        ((actionScript)GameObject.Find ("GameController").GetComponent (typeof(actionScript))).makeAction ("jump");
+                        GameObject.Find ("GameController").GetComponent<actionScript>().makeAction ("jump");
                     }
                 
                     if (GUI.RepeatButton (new Rect (Screen.width - Screen.height * 0.3f, Screen.height * 0.03f, Screen.height * 0.3f, Screen.height * 0.3f), string.Empty)) {
-                        ((actionScript)GameObject.Find ("GameController").GetComponent (typeof(actionScript))).makeAction ("throw");
+                        GameObject.Find ("GameController").GetComponent<actionScript>().makeAction ("throw");
                     }
 
                     if (GUI.RepeatButton (new Rect (0, Screen.height * 0.68f, Screen.height * 0.25f, Screen.height * 0.3f), string.Empty)) {
@@ -501,7 +501,7 @@ public class GUITest_script : MonoBehaviour
             SpeedSprite.Speed_img = SpeedSprite.Speed_v8;
         }
       
-        ((SpriteRenderer)main.pf_SpeedInd.GetComponent (typeof(SpriteRenderer))).sprite = SpeedSprite.Speed_img;
+        main.pf_SpeedInd.GetComponent<SpriteRenderer>().sprite = SpeedSprite.Speed_img;
     }
 
     public virtual void ShowDemage()

@@ -310,7 +310,7 @@ public class main : MonoBehaviour {
             sBarraS_w = (int) (ScreenW * 0.1f);
             sBarraS_h = ScreenH - sBarraH;
             sBarra_zero = (int) (sBarraS_w + sBarraW * 0.2f);
-            float boxScale = barWorldWidth / ((BoxCollider2D) speedBox.GetComponent(typeof(BoxCollider2D))).size.x;
+            float boxScale = barWorldWidth / speedBox.GetComponent<BoxCollider2D>().size.x;
             speedBox.transform.localScale = new Vector3(boxScale, boxScale, 1f);
             speedBox.transform.localPosition = new Vector3(0, (CameraView.orthographicSize - boxScale * 0.5f) * -1, 10f);
         }
@@ -324,14 +324,14 @@ public class main : MonoBehaviour {
             speedBtn.transform.parent = CameraView.transform;
             speedBtn.transform.localPosition = new Vector3(CameraView.transform.position.x, CameraView.orthographicSize * -1, 10f);
             controllers.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
-            float throwRadius = ((CircleCollider2D) GameObject.Find("btn_throw").transform.GetComponent(typeof(CircleCollider2D))).radius;
+            float throwRadius = GameObject.Find("btn_throw").transform.GetComponent<CircleCollider2D>().radius;
             float throwSize = throwRadius * (Screen.height / CameraView.orthographicSize);
             if (PlayerPrefs.GetInt("ControllsOptions") == 1) {
                 Vector3 controllersPos = controllers.transform.localPosition;
                 controllersPos.x = Screen.width * (CameraView.orthographicSize / Screen.height) * -1;
                 controllers.transform.localPosition = controllersPos;
                 Vector3 speedBtnPos = speedBtn.transform.localPosition;
-                speedBtnPos.x = Screen.width * (CameraView.orthographicSize / Screen.height) - ((BoxCollider2D) speedBtn.GetComponent(typeof(BoxCollider2D))).size.x * 0.5f;
+                speedBtnPos.x = Screen.width * (CameraView.orthographicSize / Screen.height) - speedBtn.GetComponent<BoxCollider2D>().size.x * 0.5f;
                 speedBtn.transform.localPosition = speedBtnPos;
                 speedBox.transform.localPosition = new Vector3(throwRadius, CameraView.orthographicSize - 0.4f, 10f);
                 speedBox.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
@@ -344,7 +344,7 @@ public class main : MonoBehaviour {
                 controllersPos.x = Screen.width * (CameraView.orthographicSize / Screen.height) - throwRadius * 2.2f;
                 controllers.transform.localPosition = controllersPos;
                 Vector3 speedBtnPos = speedBtn.transform.localPosition;
-                speedBtnPos.x = Screen.width * (CameraView.orthographicSize / Screen.height) * -1 + ((BoxCollider2D) speedBtn.GetComponent(typeof(BoxCollider2D))).size.x * 0.5f;
+                speedBtnPos.x = Screen.width * (CameraView.orthographicSize / Screen.height) * -1 + speedBtn.GetComponent<BoxCollider2D>().size.x * 0.5f;
                 speedBtn.transform.localPosition = speedBtnPos;
                 speedBox.transform.localPosition = new Vector3(throwRadius * -1, CameraView.orthographicSize - 0.4f, 10f);
                 speedBox.transform.localScale = new Vector3(0.8f, 0.8f, 1f);

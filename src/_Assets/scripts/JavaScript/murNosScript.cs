@@ -16,7 +16,7 @@ public class murNosScript : MonoBehaviour {
     public virtual void OnTriggerEnter2D (Collider2D obj) {
         if (obj.transform.name == "PORK") {
             main.mainSpeed = 0;
-            ((rider) main.Rider.GetComponent(typeof(rider))).TestRider();
+            main.Rider.GetComponent<rider>().TestRider();
             main.a_change = false;
             main.realSpeed = 0;
         }

@@ -13,7 +13,7 @@ public class music : MonoBehaviour {
     [NonSerialized]
     public static bool MusicOn = true;
     public virtual void Start () {
-        AudioComp = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
+        AudioComp = gameObject.GetComponent<AudioSource>();
     }
     public virtual void Update () {
     }

@@ -9,12 +9,12 @@ public class pulseAnimation : MonoBehaviour
 
     public virtual void Start()
     {
-        Vector3 scale = ((Component) this).transform.localScale;
+        Vector3 scale = transform.localScale;
         scale.y = 0;
-        ((Component) this).transform.localScale = scale;
-        scale = ((Component) this).transform.localScale;
+        transform.localScale = scale;
+        scale = transform.localScale;
         scale.x = 0;
-        ((Component) this).transform.localScale = scale;
+        transform.localScale = scale;
     }
 
     public virtual void Update()
@@ -23,12 +23,12 @@ public class pulseAnimation : MonoBehaviour
         {
             PulseCounter++;
             float pulseScale = Mathf.Abs(Mathf.Sin(PulseCounter * (Mathf.PI / 30)));
-            Vector3 scale = ((Component) this).transform.localScale;
+            Vector3 scale = transform.localScale;
             scale.y = pulseScale;
-            ((Component) this).transform.localScale = scale;
-            scale = ((Component) this).transform.localScale;
+            transform.localScale = scale;
+            scale = transform.localScale;
             scale.x = pulseScale;
-            ((Component) this).transform.localScale = scale;
+            transform.localScale = scale;
             if (PulseCounter % 15 == 0) PulseOn = false;
         }
     }
@@ -40,12 +40,12 @@ public class pulseAnimation : MonoBehaviour
 
     public virtual void PulseOut()
     {
-        Vector3 scale = ((Component) this).transform.localScale;
+        Vector3 scale = transform.localScale;
         scale.y = 0;
-        ((Component) this).transform.localScale = scale;
-        scale = ((Component) this).transform.localScale;
+        transform.localScale = scale;
+        scale = transform.localScale;
         scale.x = 0;
-        ((Component) this).transform.localScale = scale;
+        transform.localScale = scale;
         PulseCounter = 0;
         PulseOn = false;
     }

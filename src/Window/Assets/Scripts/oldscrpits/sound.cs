@@ -20,7 +20,7 @@ public class sound : MonoBehaviour
     public static bool SoundOn = true;
     public virtual void Start()
     {
-        soundList = ((Component) this).gameObject.GetComponents(typeof(AudioSource));
+        soundList = gameObject.GetComponents(typeof(AudioSource));
         SlowMusicStaticObj = SlowMusicObj;
         FastMusicStaticObj = FastMusicObj;
         endMusicStaticObj = endMusicObj;
@@ -31,44 +31,44 @@ public class sound : MonoBehaviour
 
     public virtual void Update()
     {
-        if (musicChangeProcess > 0) if (musicChangeProcess == 1) if (!(((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume >= 1))
+        if (musicChangeProcess > 0) if (musicChangeProcess == 1) if (!(FastMusicStaticObj.transform.GetComponent<AudioSource>().volume >= 1))
         {
-            ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume =
-                ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume +
+            FastMusicStaticObj.transform.GetComponent<AudioSource>().volume =
+                FastMusicStaticObj.transform.GetComponent<AudioSource>().volume +
                 0.005f;
-            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume =
-                ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume -
+            SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume =
+                SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume -
                 0.005f;
         }
         else
         {
-            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).Stop();
+            SlowMusicStaticObj.transform.GetComponent<AudioSource>().Stop();
             musicChangeProcess = 0;
         }
         else if (musicChangeProcess == 2)
-            if (!(((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume >=
+            if (!(SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume >=
                 1))
             {
-                ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume =
-                    ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource)))
+                SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume =
+                    SlowMusicStaticObj.transform.GetComponent<AudioSource>()
                     .volume + 0.005f;
-                ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource)))
+                FastMusicStaticObj.transform.GetComponent<AudioSource>()
                     .volume =
-                    ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume -
+                    FastMusicStaticObj.transform.GetComponent<AudioSource>().volume -
                     0.005f;
             }
             else
             {
-                ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).Stop();
+                FastMusicStaticObj.transform.GetComponent<AudioSource>().Stop();
                 musicChangeProcess = 0;
             }
             else if (musicChangeProcess == 3)
                 if (
-                    !(((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource)))
+                    !(SlowMusicStaticObj.transform.GetComponent<AudioSource>()
                       .volume >= 1))
-                        ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource)))
+                        SlowMusicStaticObj.transform.GetComponent<AudioSource>()
                             .volume =
-                            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume + 0.001f;
+                            SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume + 0.001f;
                 else
                     musicChangeProcess = 0;
     }
@@ -79,7 +79,7 @@ public class sound : MonoBehaviour
         for (int index = 0; index < soundList.Length; index++)
         {
             ua = (AudioSource) soundList[index];
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator((object) ((Object) ua.clip).name,
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(ua.clip.name,
                                                                   soundname) && main.soundeffects)
                 ua.Play();
         }
@@ -90,40 +90,40 @@ public class sound : MonoBehaviour
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(type, "fast"))
         {
             musicChangeProcess = 1;
-            ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume = 0;
-            ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).Play();
+            FastMusicStaticObj.transform.GetComponent<AudioSource>().volume = 0;
+            FastMusicStaticObj.transform.GetComponent<AudioSource>().Play();
         }
         else
         {
             musicChangeProcess = 2;
-            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume = 0;
-            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).Play();
+            SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume = 0;
+            SlowMusicStaticObj.transform.GetComponent<AudioSource>().Play();
         }
     }
 
     public static void EndSound()
     {
-        ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume = 0;
-        ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume = 0;
-        ((AudioSource) ((Component) endMusicStaticObj.transform).GetComponent(typeof(AudioSource))).Play();
+        FastMusicStaticObj.transform.GetComponent<AudioSource>().volume = 0;
+        SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume = 0;
+        endMusicStaticObj.transform.GetComponent<AudioSource>().Play();
     }
 
     public static void musicOnOff()
     {
         if (!( main.soundMusic ))
         {
-            ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).mute = true;
-            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).mute = true;
-            ((AudioSource) ((Component) endMusicStaticObj.transform).GetComponent(typeof(AudioSource))).mute = true;
+            FastMusicStaticObj.transform.GetComponent<AudioSource>().mute = true;
+            SlowMusicStaticObj.transform.GetComponent<AudioSource>().mute = true;
+            endMusicStaticObj.transform.GetComponent<AudioSource>().mute = true;
         }
         else
         {
-            ((AudioSource) ((Component) FastMusicStaticObj.transform).GetComponent(typeof(AudioSource))).mute = false;
-            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).mute = false;
-            ((AudioSource) ((Component) endMusicStaticObj.transform).GetComponent(typeof(AudioSource))).mute = false;
+            FastMusicStaticObj.transform.GetComponent<AudioSource>().mute = false;
+            SlowMusicStaticObj.transform.GetComponent<AudioSource>().mute = false;
+            endMusicStaticObj.transform.GetComponent<AudioSource>().mute = false;
             musicChangeProcess = 3;
-            ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource))).volume =
-                ((AudioSource) ((Component) SlowMusicStaticObj.transform).GetComponent(typeof(AudioSource)))
+            SlowMusicStaticObj.transform.GetComponent<AudioSource>().volume =
+                SlowMusicStaticObj.transform.GetComponent<AudioSource>()
                 .volume + 0;
         }
     }

@@ -7,7 +7,7 @@ public class tutgancho : MonoBehaviour
 
     public virtual void Start()
     {
-        VaderBox = ((Component) ((Component) this).transform.parent.parent).gameObject;
+        VaderBox = transform.parent.parent.gameObject;
     }
 
     public virtual void Update()
@@ -16,10 +16,10 @@ public class tutgancho : MonoBehaviour
 
     public virtual void OnTriggerEnter2D(Collider2D obj)
     {
-        if (((Object) ((Component) obj).gameObject.transform).name == "RIDER")
+        if (obj.gameObject.transform.name == "RIDER")
         {
-            ((tutinfo) VaderBox.GetComponent(typeof(tutinfo))).animVarchange();
-            ((Component) obj).gameObject.transform.parent = ((Component) this).transform;
+            VaderBox.GetComponent<tutinfo>().animVarchange();
+            obj.gameObject.transform.parent = transform;
         }
     }
 

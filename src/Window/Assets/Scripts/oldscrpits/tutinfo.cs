@@ -22,7 +22,7 @@ public class tutinfo : MonoBehaviour
     public virtual void Start()
     {
         PalecPosition = Palec.transform.localPosition;
-        ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+        PulseImg.GetComponent<pulseAnimation>().Pulse();
     }
 
     public virtual void Update()
@@ -55,7 +55,7 @@ public class tutinfo : MonoBehaviour
     public virtual void desActiveInfo()
     {
         AnimOn = false;
-        ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).StopAll();
+        PulseImg.GetComponent<pulseAnimation>().StopAll();
         Palec.transform.localPosition = PalecPosition;
     }
 
@@ -63,22 +63,22 @@ public class tutinfo : MonoBehaviour
     {
         if (animSpeedleft)
         {
-            Palec.transform.Translate(Vector2.right*Time.deltaTime*(float) 3);
+            Palec.transform.Translate(Vector2.right*Time.deltaTime*3);
             if (!(Palec.transform.localPosition.x <= PalecPosition.x + 1.5f))
             {
                 animSpeedleft = false;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).PulseOut();
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+                PulseImg.GetComponent<pulseAnimation>().PulseOut();
+                PulseImg.GetComponent<pulseAnimation>().Pulse();
             }
         }
         else
         {
-            Palec.transform.Translate(-Vector2.right*Time.deltaTime*(float) 3);
+            Palec.transform.Translate(-Vector2.right*Time.deltaTime*3);
             if (!(Palec.transform.localPosition.x >= PalecPosition.x - 1.5f))
             {
                 animSpeedleft = true;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).PulseOut();
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+                PulseImg.GetComponent<pulseAnimation>().PulseOut();
+                PulseImg.GetComponent<pulseAnimation>().Pulse();
             }
         }
     }
@@ -90,34 +90,34 @@ public class tutinfo : MonoBehaviour
             animBackCount++;
             if (animBackCount > 100)
             {
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).PulseOut();
+                PulseImg.GetComponent<pulseAnimation>().PulseOut();
                 Palec.transform.localPosition = PalecPosition;
                 animBackCount = 0;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+                PulseImg.GetComponent<pulseAnimation>().Pulse();
             }
         }
         else
-            Palec.transform.Translate(-Vector2.right*Time.deltaTime*(float) 2);
+            Palec.transform.Translate(-Vector2.right*Time.deltaTime*2);
     }
 
     public virtual void animJump()
     {
         if (animSpeedleft)
         {
-            Palec.transform.Translate(Vector2.up*Time.deltaTime*(float) 5);
+            Palec.transform.Translate(Vector2.up*Time.deltaTime*5);
             if (!(Palec.transform.localPosition.y <= PalecPosition.y + 1.5f))
             {
                 animSpeedleft = false;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).PulseOut();
+                PulseImg.GetComponent<pulseAnimation>().PulseOut();
             }
         }
         else
         {
-            Palec.transform.Translate(-Vector2.up*Time.deltaTime*(float) 2);
+            Palec.transform.Translate(-Vector2.up*Time.deltaTime*2);
             if (!(Palec.transform.localPosition.y >= PalecPosition.y))
             {
                 animSpeedleft = true;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+                PulseImg.GetComponent<pulseAnimation>().Pulse();
             }
         }
     }
@@ -126,20 +126,20 @@ public class tutinfo : MonoBehaviour
     {
         if (animSpeedleft)
         {
-            Palec.transform.Translate(Vector2.up*Time.deltaTime*(float) 1);
+            Palec.transform.Translate(Vector2.up*Time.deltaTime*1);
             if (!(Palec.transform.localPosition.y <= PalecPosition.y))
             {
                 animSpeedleft = false;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+                PulseImg.GetComponent<pulseAnimation>().Pulse();
             }
         }
         else
         {
-            Palec.transform.Translate(-Vector2.up*Time.deltaTime*(float) 4);
+            Palec.transform.Translate(-Vector2.up*Time.deltaTime*4);
             if (!(Palec.transform.localPosition.y >= PalecPosition.y - 2))
             {
                 animSpeedleft = true;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).PulseOut();
+                PulseImg.GetComponent<pulseAnimation>().PulseOut();
             }
         }
     }
@@ -153,21 +153,21 @@ public class tutinfo : MonoBehaviour
             {
                 waitTime = false;
                 animBackCount = 0;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+                PulseImg.GetComponent<pulseAnimation>().Pulse();
             }
         }
         else if (animSpeedleft)
         {
-            Palec.transform.Translate(Vector2.up*Time.deltaTime*(float) 6);
+            Palec.transform.Translate(Vector2.up*Time.deltaTime*6);
             if (!(Palec.transform.localPosition.y <= PalecPosition.y + 1.6f)) animSpeedleft = false;
         }
         else
         {
-            Palec.transform.Translate(-Vector2.up*Time.deltaTime*(float) 6);
+            Palec.transform.Translate(-Vector2.up*Time.deltaTime*6);
             if (!(Palec.transform.localPosition.y >= PalecPosition.y))
             {
                 animSpeedleft = true;
-                ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).PulseOut();
+                PulseImg.GetComponent<pulseAnimation>().PulseOut();
                 waitTime = true;
             }
         }
@@ -175,12 +175,12 @@ public class tutinfo : MonoBehaviour
 
     public virtual void animEnd()
     {
-        ((pulseAnimation) PulseImg.GetComponent(typeof(pulseAnimation))).Pulse();
+        PulseImg.GetComponent<pulseAnimation>().Pulse();
         main.NoAction = true;
         if (!animSpeedleft)
-            Palec.transform.Translate(-Vector2.up*Time.deltaTime*(float) 1);
+            Palec.transform.Translate(-Vector2.up*Time.deltaTime*1);
         else
-            Palec.transform.Translate(Vector2.up*Time.deltaTime*(float) 2);
+            Palec.transform.Translate(Vector2.up*Time.deltaTime*2);
         if (!(Palec.transform.localPosition.y <= PalecPosition.y))
         {
             animBackCount++;
@@ -202,7 +202,7 @@ public class tutinfo : MonoBehaviour
     {
         if (AnimType == "options")
         {
-            Destroy(((Component) this).gameObject);
+            Destroy(gameObject);
             Vector3 infoPosition = GameObject.Find("info_Speed").transform.localPosition;
             infoPosition.y = 4.04f;
             GameObject.Find("info_Speed").transform.localPosition = infoPosition;
