@@ -11,9 +11,9 @@ public Transform prekurz;
 		    main.AddDemage(-8);
 			main.Demage = 0;
 			Instantiate(prekurz, transform.position, Quaternion.identity);
-			GameObject aa = GameObject.Find("oblok-kurzu(Clone)");
-	    aa.transform.name = "kurz-poduszka";
-	    aa.transform.parent = GameObject.Find("LEVEL").transform;
+			GameObject dust = GameObject.Find("oblok-kurzu(Clone)");
+	    dust.transform.name = "kurz-poduszka";
+	    dust.transform.parent = GameObject.Find("LEVEL").transform;
 	    Destroy(gameObject);
 		}
 	}

@@ -15,26 +15,26 @@ public float Smiglo_speed = 0.5f;
 	// Update is called once per frame
 	public void Update () {
 
-    float aka = frontSmiglo.transform.rotation.eulerAngles.z + (Smiglo_speed * -1);
+    float angle = frontSmiglo.transform.rotation.eulerAngles.z + (Smiglo_speed * -1);
 	Quaternion animationRotation = frontSmiglo.transform.rotation;	 
     Vector3 eulerRotation = animationRotation.eulerAngles;
-    eulerRotation.z = aka;
+    eulerRotation.z = angle;
     animationRotation.eulerAngles = eulerRotation;
 	frontSmiglo.transform.rotation = animationRotation;	
 	
-	aka = backSmiglo.transform.rotation.eulerAngles.z + (Smiglo_speed * -1);
+	angle = backSmiglo.transform.rotation.eulerAngles.z + (Smiglo_speed * -1);
 	animationRotation = backSmiglo.transform.rotation;	 
     eulerRotation = animationRotation.eulerAngles;
-    eulerRotation.z = aka;
+    eulerRotation.z = angle;
     animationRotation.eulerAngles = eulerRotation;
 	backSmiglo.transform.rotation = animationRotation;
 	
 	   foreach (Transform child in frontSmiglo.transform) {
 	    if (child.name == "smiglo_patyk") {	 
-		aka = child.transform.rotation.eulerAngles.z + Smiglo_speed ;
+		angle = child.transform.rotation.eulerAngles.z + Smiglo_speed ;
 	    animationRotation = child.transform.rotation;	 
         eulerRotation = animationRotation.eulerAngles;
-        eulerRotation.z = aka;
+        eulerRotation.z = angle;
         animationRotation.eulerAngles = eulerRotation;
 	    child.transform.rotation = animationRotation;		  
 		}

@@ -15,8 +15,8 @@ public void Update() {
      timeCount++;	
      if (timeCount % 150 == 0)  {
 	 if (ImpulseNum > ImpulsActive) {
-	  float cik = Mathf.Floor(Random.Range(0 , 2));
-	  if (cik == 1) ImpulseAdd();
+	  float coin = Mathf.Floor(Random.Range(0 , 2));
+	  if (coin == 1) ImpulseAdd();
 	 }}
     }
     public void ImpulseOut() {
@@ -25,10 +25,10 @@ public void Update() {
 	
 	public void ImpulseAdd() {
 	 Instantiate(Impulse, StartPoint.transform.position, Quaternion.identity);  
-	 GameObject obl = GameObject.Find("electric-impulse(Clone)");
-	 obl.transform.parent = transform;
-	 obl.transform.name = "impulse";
-	 obl.transform.GetComponent<ElectricImpulseScript>().AddVader(EndPoint.transform.localPosition);
+	 GameObject impulse = GameObject.Find("electric-impulse(Clone)");
+	 impulse.transform.parent = transform;
+	 impulse.transform.name = "impulse";
+	 impulse.transform.GetComponent<ElectricImpulseScript>().AddVader(EndPoint.transform.localPosition);
 	 ImpulsActive++;
 	
 	} 

@@ -34,8 +34,8 @@ private int wCounter = 0;
 	
 	public void ChangeSprite(GameObject PreposeType, object PreImg)
 	{
-	SpriteRenderer srrSpriteRenderer = PreposeType.GetComponent<SpriteRenderer>();
-	srrSpriteRenderer.sprite = (Sprite)PreImg;
+	SpriteRenderer spriteRenderer = PreposeType.GetComponent<SpriteRenderer>();
+	spriteRenderer.sprite = (Sprite)PreImg;
 	}
 	
 	// Update is called once per frame

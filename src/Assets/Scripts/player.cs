@@ -192,10 +192,10 @@ public class player : MonoBehaviour {
 
 	
 	public virtual void MoveGround () {					
-		var apS = -0.5f*main.mainSpeed;
-		if (main.mainSpeed < 0 && !(apS >= 0)) apS*=-1 ;
+		var step = -0.5f*main.mainSpeed;
+		if (main.mainSpeed < 0 && !(step >= 0)) step*=-1 ;
 		
-		main.Level.transform.Translate(Vector2.right*Time.deltaTime*(apS));
+		main.Level.transform.Translate(Vector2.right*Time.deltaTime*step);
  
 	}
 	
@@ -221,9 +221,8 @@ public class player : MonoBehaviour {
 	
 	public virtual void BackToPosTest () {
 		if (!(transform.position.x >= main.PlayerBestPosX) && main.mainSpeed > 5) {
-			var uA = transform.position.x+0.01f;
 			var pos = transform.position;
-			pos.x = uA;
+			pos.x = transform.position.x+0.01f;
 			transform.position = pos;
 		}
 	}
@@ -241,9 +240,8 @@ public class player : MonoBehaviour {
 		
 		var ph = JumpHigh - (RelativeTime-0.6f)*(RelativeTime-0.6f)*JumpHigh*3;
 		if ( !(ph >= JumpHigh)) {
-			var A = main.StartPos.y + ph;
 			var pos = transform.position;
-			pos.y = A;
+			pos.y = main.StartPos.y + ph;
 			transform.position = pos;	
 		}
 		

@@ -184,10 +184,9 @@ public class rider : MonoBehaviour {
 		
 		if ( !(ph >= 0) && relaTime > 0.7f )
 			Anim.CrossFade("falling", 0);
-		var A = StartPos.y + ph;
 		//parabola V-formed jump
 		var pos = transform.position;
-		pos.y = A;
+		pos.y = StartPos.y + ph;
 		transform.position = pos;
 		
 		transform.Translate(Vector2.right*Time.deltaTime*main.SpeedRecord);
@@ -224,9 +223,8 @@ public class rider : MonoBehaviour {
 				Anim.SetTrigger("crouch");
 				
 				if (main.mainSpeed > 4) {
-					float f = 0.5f;
 					var size = GetComponent<BoxCollider2D>().size;
-					size.y = f;
+					size.y = 0.5f;
 					GetComponent<BoxCollider2D>().size = size;
 					GetComponent<BoxCollider2D>().offset = new Vector2 (-0.5f,-0.2f);
 				}
@@ -244,9 +242,8 @@ public class rider : MonoBehaviour {
 				Anim.SetTrigger("crouchup");
 				Anim.ResetTrigger("crouch");
 				
-				int f = 1;
 				var size = GetComponent<BoxCollider2D>().size;
-				size.y = f;
+				size.y = 1;
 				GetComponent<BoxCollider2D>().size = size;
 				GetComponent<BoxCollider2D>().offset = new Vector2 (0, 0);
 				

@@ -150,20 +150,16 @@ public class bedtoTitles_script : MonoBehaviour
 	{
 		if(MoveBg.transform.localPosition.y < BackgroundtoPoint)
 		{
-			var tmpX = MoveBg.transform.localPosition.y + 0.02f;
-
 			var tmpPos = MoveBg.transform.localPosition;
-			tmpPos.y = tmpX;
+			tmpPos.y = MoveBg.transform.localPosition.y + 0.02f;
 			MoveBg.transform.localPosition = tmpPos;
 		
 		}
 		
 		if(MoveBg2.transform.localPosition.y > -5.0f)
 		{
-			var tmpX2 = MoveBg2.transform.localPosition.y - 0.02f;
-
 			var tmpPos2 = MoveBg2.transform.localPosition;
-			tmpPos2.y = tmpX2;
+			tmpPos2.y = MoveBg2.transform.localPosition.y - 0.02f;
 			MoveBg2.transform.localPosition = tmpPos2;
 		}else{
 			

@@ -25,7 +25,7 @@ public class finalRiderWalk : MonoBehaviour
 	{
 		if( walk == true)
 		{
-			transform.Translate((Vector2.right) * (Time.deltaTime) *Speed);
+			transform.Translate(Vector2.right * Time.deltaTime * Speed);
 		}
 	}
 	

@@ -62,9 +62,7 @@ public class kogutCorpseScript : MonoBehaviour
 			
 				if(deszczT == false)
 				{
-					var tmpDivider = timeC % 120;
-					
-					if( tmpDivider == 0 )
+					if( timeC % 120 == 0 )
 					{
 						Atack();
 					}
@@ -72,9 +70,7 @@ public class kogutCorpseScript : MonoBehaviour
 				
 				if(deszczT == true)
 				{
-					var m_Divider = timeC %30;
-					
-				if( m_Divider == 0 )
+				if( timeC % 30 == 0 )
 					{
 						WodaDown();
 						GetComponent<AudioSource>().Play();
@@ -102,21 +98,19 @@ public class kogutCorpseScript : MonoBehaviour
 		}
 		if(main.finalSpeed < 6 && deszczT == false)
 		{		
-			transform.Translate((Vector2.right) * (Time.deltaTime) *(centerSpeed));
+			transform.Translate(Vector2.right * Time.deltaTime * centerSpeed);
 		}
 		
 		if(main.finalSpeed > 6)
 		{
 			if(transform.localPosition.x <= ToGoPosition.x)
 			{
-				var tmpX = ToGoPosition.x;
-					
 				var tmpPos = transform.localPosition;
-				tmpPos.x = tmpX;
+				tmpPos.x = ToGoPosition.x;
 				transform.localPosition = tmpPos;
 						
 			}else{
-				transform.Translate((Vector2.right) * (Time.deltaTime) *(-0.1f * main.finalSpeed));
+				transform.Translate(Vector2.right * Time.deltaTime * (-0.1f * main.finalSpeed));
 			}
 		}
 	}

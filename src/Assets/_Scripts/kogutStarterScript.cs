@@ -28,8 +28,7 @@ public class kogutStarterScript : MonoBehaviour
 	{
 		
 		
-		Component[] tmpRCs;
-		tmpRCs= muroBefore.GetComponentsInChildren(typeof(Transform));
+		Component[] tmpRCs = muroBefore.GetComponentsInChildren(typeof(Transform));
 			
 		foreach( var tmpRC in tmpRCs)
 		{

@@ -65,10 +65,8 @@ public class kogutTriggerScript : MonoBehaviour
 	{
 		if(BackgroundtoMove.transform.localPosition.y < BackgroundtoPoint)
 		{
-			var tmpX = BackgroundtoMove.transform.localPosition.y + 0.02f;
-
 			var tmpPos = BackgroundtoMove.transform.localPosition;
-			tmpPos.y = tmpX;
+			tmpPos.y = BackgroundtoMove.transform.localPosition.y + 0.02f;
 			BackgroundtoMove.transform.localPosition = tmpPos;
 		
 		}else{
@@ -100,10 +98,8 @@ public class kogutTriggerScript : MonoBehaviour
 		{
 			if( main.CameraView.transform.position.x >= CamPosition )
 			{
-					var tmpX = CamPosition;
-
 					var tmpPos = main.CameraView.transform.position;
-					tmpPos.x = tmpX;
+					tmpPos.x = CamPosition;
 					main.CameraView.transform.position = tmpPos;
 					
 					Destroy(gameObject);
@@ -113,10 +109,8 @@ public class kogutTriggerScript : MonoBehaviour
 		}else{
 			if( main.CameraView.transform.position.x <= CamPosition-7 )
 			{
-				var tmpX2 = CamPosition-7;
-
 				var tmpPos2 = main.CameraView.transform.position;
-				tmpPos2.x = tmpX2;
+				tmpPos2.x = CamPosition-7;
 				main.CameraView.transform.position = tmpPos2;
 				
 				Destroy(gameObject);

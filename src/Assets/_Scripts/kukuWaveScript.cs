@@ -30,7 +30,7 @@ public class kukuWaveScript : MonoBehaviour
 	
 	public void  Update ()
 	{
-		transform.Translate((Vector2.right) * (Time.deltaTime) *(4.5f));
+		transform.Translate(Vector2.right * Time.deltaTime * 4.5f);
 		
 		if( transform.position.y < -5 )
 		{

@@ -98,7 +98,7 @@ public class muchaScript : MonoBehaviour
 			
 			var pickW = 1.5f * ( tmpStartPosition - transform.position.y );
 			
-			transform.Translate((Vector2.right) * (Time.deltaTime) * (pickW));
+			transform.Translate(Vector2.right * Time.deltaTime * pickW);
 		}else{
 			transform.Translate(Vector2.up * Time.deltaTime * -2);
 		}
@@ -108,12 +108,10 @@ public class muchaScript : MonoBehaviour
 	
 	public void GoForward()
 	{
-			transform.Translate((Vector2.right) * (Time.deltaTime) *(mFinalSpeed));
-			
-			var tmpX = mEje - Mathf.Sin( (transform.position.x-sinCorrector) *0.4f )* mEjeRatio;
+			transform.Translate(Vector2.right * Time.deltaTime * mFinalSpeed);
 			
 			var tmpPos = transform.position;
-			tmpPos.y = tmpX;
+			tmpPos.y = mEje - Mathf.Sin( (transform.position.x-sinCorrector) *0.4f )* mEjeRatio;
 			transform.position = tmpPos;
 		
 		

@@ -27,7 +27,7 @@ public class titlesAnimator : MonoBehaviour
 		
 		if(OnMove == true)
 		{
-			MovingColumn.transform.Translate((Vector2.up) * (Time.deltaTime) *(1.5f));
+			MovingColumn.transform.Translate(Vector2.up * Time.deltaTime * 1.5f);
 			
 			
 			if( tmpColPos > tmpObjStart )

@@ -9,11 +9,10 @@ public class groundScript : UnityEngine.MonoBehaviour
 
     public void OnCollisionEnter2D(Collision2D obj)
     {
-        bool onGround = true;
         if (obj.transform.name == "PORK")
         {
             main.StartPos = obj.transform.position;
-            if (main.grounded == onGround)
+            if (main.grounded)
                 main.doblegrounded = true;
             main.grounded = true;
             
@@ -26,10 +25,9 @@ public class groundScript : UnityEngine.MonoBehaviour
 
     public void OnCollisionExit2D(Collision2D player)
     {
-        bool onGround = true;
         if (player.transform.name == "PORK")
         {
-            if (main.doblegrounded == onGround)
+            if (main.doblegrounded)
                 main.doblegrounded = false;
             else
                 main.grounded = false; 

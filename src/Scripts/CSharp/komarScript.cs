@@ -48,11 +48,11 @@ public class komarScript : UnityEngine.MonoBehaviour
     public void SmoothFly()
     {
         LoopCounter = LoopCounter + 1;
-        Addto = 0.5f*Mathf.Sin(2*LoopCounter*0.019634954730000002f);
+        Addto = 0.5f*Mathf.Sin(2*LoopCounter*(Mathf.PI / 160));
         Vector3 pos = this.transform.localPosition;
         pos.y = StartPos.y + Addto;
         this.transform.localPosition = pos;
-        Addto2 = Mathf.Sin(LoopCounter*0.019634954730000002f);
+        Addto2 = Mathf.Sin(LoopCounter*(Mathf.PI / 160));
         pos = this.transform.localPosition;
         pos.x = StartPos.x + Addto2;
         this.transform.localPosition = pos;

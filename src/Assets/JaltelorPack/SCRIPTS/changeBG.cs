@@ -13,14 +13,13 @@ public class changeBG : MonoBehaviour {
   void OnTriggerStay2D(Collider2D obj){
     if(obj.gameObject.name=="PORK"){
       float progres = (obj.transform.position.x-this.transform.position.x)/FullPast;
-      Color a = PastBg.GetComponent<Renderer>().material.color;
-      a.a = 1-progres;
-      PastBg.GetComponent<Renderer>().material.color = a;
+      Color pastColor = PastBg.GetComponent<Renderer>().material.color;
+      pastColor.a = 1-progres;
+      PastBg.GetComponent<Renderer>().material.color = pastColor;
 
-      float b = 1-progres;
-      Color c = PassBgElement.GetComponent<Renderer>().material.color;
-      c.a = b;
-      PassBgElement.GetComponent<Renderer>().material.color = c;
+      Color elementColor = PassBgElement.GetComponent<Renderer>().material.color;
+      elementColor.a = 1-progres;
+      PassBgElement.GetComponent<Renderer>().material.color = elementColor;
 
       if(progres>0.5f && NubesChange){
 	NubesChange = false;

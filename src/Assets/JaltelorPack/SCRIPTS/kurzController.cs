@@ -23,11 +23,11 @@ public class kurzController : MonoBehaviour {
 
   public void addKurz(Vector3 kposition, int nleyer){
     Instantiate(prekurz, kposition, Quaternion.identity);
-    GameObject Kot =GameObject.Find("oblok-kurzu(Clone)");
-    if(Kot !=null){
-      Kot.transform.name = "kurz"+nleyer;
-      Kot.transform.parent = GameObject.Find("kurzContainer").transform;
-      Kot.layer = nleyer;
+    GameObject dust =GameObject.Find("oblok-kurzu(Clone)");
+    if(dust !=null){
+      dust.transform.name = "kurz"+nleyer;
+      dust.transform.parent = GameObject.Find("kurzContainer").transform;
+      dust.layer = nleyer;
     }
   }
 }

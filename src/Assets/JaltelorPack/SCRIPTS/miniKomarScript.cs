@@ -18,10 +18,10 @@ public class miniKomarScript : MonoBehaviour {
 
     this.TargetPlace = GameObject.Find("PORK").transform.position.y;
     if(TargetPlace>this.transform.position.y)FromUp=1;
-    float ykExtralays = Mathf.Floor(Random.Range(0,3));
+    float heightPick = Mathf.Floor(Random.Range(0,3));
     this.audioMiniComar = this.GetComponent<AudioSource>();
  
-    switch((int)ykExtralays){
+    switch((int)heightPick){
     case 0:
       this.AtackPosition = TargetPlace+0.5f;
       break;

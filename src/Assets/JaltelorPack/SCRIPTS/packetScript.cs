@@ -52,9 +52,9 @@ public class packetScript : MonoBehaviour {
       break;
     }
     Instantiate(kurz, this.transform.position, Quaternion.identity);
-    GameObject nac=GameObject.Find ("oblok-kurzu(Clone)");
-    nac.transform.name="kurz-pack";
-    nac.transform.parent=GameObject.Find ("LEVEL").transform;
+    GameObject dust=GameObject.Find ("oblok-kurzu(Clone)");
+    dust.transform.name="kurz-pack";
+    dust.transform.parent=GameObject.Find ("LEVEL").transform;
     GameObject KurzContainer=null;
     KurzContainer = ((Transform)Instantiate(this.InPack, this.transform.position, Quaternion.identity)).gameObject;
     KurzContainer.transform.parent= GameObject.Find ("LEVEL").transform;

@@ -506,22 +506,22 @@ public class GUITest_script : MonoBehaviour
 
     public virtual void ShowDemage()
     {
-        int Hp = main.Demage;
-        if (Hp == 1)
+        int damage = main.Demage;
+        if (damage == 1)
             ActualDemage = demage_1;
-        else if (Hp == 2)
+        else if (damage == 2)
             ActualDemage = demage_2;
-        else if (Hp == 3)
+        else if (damage == 3)
             ActualDemage = demage_3;
-        else if (Hp == 4)
+        else if (damage == 4)
             ActualDemage = demage_4;
-        else if (Hp == 5)
+        else if (damage == 5)
             ActualDemage = demage_5;
-        else if (Hp == 6)
+        else if (damage == 6)
             ActualDemage = demage_6;
-        else if (Hp == 7)
+        else if (damage == 7)
             ActualDemage = demage_7;
-        else if (Hp == 0)
+        else if (damage == 0)
             ActualDemage = demage_0;
         else
             ActualDemage = demage_8;

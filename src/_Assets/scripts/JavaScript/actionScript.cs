@@ -24,7 +24,6 @@ public class actionScript : MonoBehaviour {
     public virtual void Start () {
     }
     public virtual void Update () {
-        bool active = true;
         if (!(main.menuOpen) && !(main.NoAction) && PlayerPrefs.GetInt("ControllsOptions") == 2) {
             if (Input.GetMouseButtonDown(0)) {
                 OnTouch = true;
@@ -35,7 +34,7 @@ public class actionScript : MonoBehaviour {
             if (Input.GetMouseButtonUp(0)) {
                 OnTouch = false;
                 main.PulSpeed = false;
-                if (backstepOn == active) {
+                if (backstepOn) {
                     main.mainSpeed = 0;
                 }
                 backstepOn = false;
@@ -56,7 +55,6 @@ public class actionScript : MonoBehaviour {
         return;
     }
     public virtual void DetectMovment () {
-        bool active = true;
         if (OnTouch) {
             mouseDetectCount++;
             if (Input.mousePosition.x > main.sBarra_sw  &&  Input.mousePosition.y < main.sBarra_sh  &&  Input.mousePosition.x < main.sBarra_fw  &&  Input.mousePosition.y > main.sBarra_fh) {
@@ -64,7 +62,7 @@ public class actionScript : MonoBehaviour {
             }
             else {
                 main.PulSpeed = false;
-                if (backstepOn == active) {
+                if (backstepOn) {
                     main.mainSpeed = 0;
                     backstepOn = false;
                 }
@@ -119,7 +117,7 @@ public class actionScript : MonoBehaviour {
         return;
     }
     public virtual void CheckDir () {
-        if ((mouseDirection) != (mouselastDirection)) {
+        if (mouseDirection != mouselastDirection) {
             Repit = 0;
             if (mouseDirection == "crouch"  &&  mouselastDirection == "jump") {
                 makeAction("throw");
