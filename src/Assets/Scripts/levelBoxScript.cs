@@ -1,10 +1,12 @@
+using UnityEngine;
+
 [System.Serializable]
-public class levelBoxScript : UnityEngine.MonoBehaviour
+public class levelBoxScript : MonoBehaviour
 {
-        public UnityEngine.GameObject LevelBox;
+        public GameObject LevelBox;
         public string btnType;
         public string LevelName;
-        public UnityEngine.GameObject TextMeshBox;
+        public GameObject TextMeshBox;
         
         
         public virtual void Awake ()
@@ -23,15 +25,15 @@ public class levelBoxScript : UnityEngine.MonoBehaviour
             {
                 if (total.ActiveLevelName != string.Empty)
                 {
-                    TextMeshBox.transform.GetComponent<UnityEngine.TextMesh>().text = "loading...";
+                    TextMeshBox.transform.GetComponent<TextMesh>().text = "loading...";
                     sound.PlaySound("menu-chrump");
-                    UnityEngine.Application.LoadLevel(LevelName);
+                    Application.LoadLevel(LevelName);
                 }
             }
             else
             {
                 total.ActiveLevelName = string.Empty;
-                UnityEngine.Object.Destroy(LevelBox);
+                Destroy(LevelBox);
                 total.LevelwindowOpen = false;
             }
         }

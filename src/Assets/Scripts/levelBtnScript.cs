@@ -1,27 +1,29 @@
+using UnityEngine;
+
 [System.Serializable]
-public class levelBtnScript : UnityEngine.MonoBehaviour
+public class levelBtnScript : MonoBehaviour
 {
         public int BtnName;
-        public UnityEngine.GameObject MenuController;
-        public UnityEngine.Transform LevelBox;
-        public UnityEngine.Transform LevelBoxComplet;
-        public UnityEngine.GameObject LevelNum;
-        public UnityEngine.GameObject LevelTime;
-        public UnityEngine.GameObject LevelPlay;
+        public GameObject MenuController;
+        public Transform LevelBox;
+        public Transform LevelBoxComplet;
+        public GameObject LevelNum;
+        public GameObject LevelTime;
+        public GameObject LevelPlay;
         public string SaveVarName;
-        public UnityEngine.GameObject Padre;
+        public GameObject Padre;
         public string LevelName;
         public bool Checked;
         public int[] ConectionList;
-        public UnityEngine.Sprite ActiveTexture;
-        public UnityEngine.Color WorldColor;
+        public Sprite ActiveTexture;
+        public Color WorldColor;
         bool ClickDelay;
         int ClickDelayCount;
         int ClickStartPos;
         
         public virtual void Start ()
         {
-            MenuController = UnityEngine.GameObject.Find("totalController");
+            MenuController = GameObject.Find("totalController");
         }
         
         public virtual void Update ()
@@ -31,8 +33,8 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
                 ClickDelayCount += 1;
                 if (ClickDelayCount == 30)
                 {
-                    float a = UnityEngine.Mathf.Abs(ClickStartPos - UnityEngine.Input.mousePosition.x);
-                    if (a < 25 && !total.MenuTouchMove)
+                    float dragDistance = Mathf.Abs(ClickStartPos - Input.mousePosition.x);
+                    if (dragDistance < 25 && !total.MenuTouchMove)
                     {
                         ClickDelay = false;
                         ClickDelayOn();
@@ -46,7 +48,7 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
         {
             if (!total.LevelwindowOpen && Checked)
             {
-                ClickStartPos = (int)UnityEngine.Input.mousePosition.x;
+                ClickStartPos = (int)Input.mousePosition.x;
                 ClickDelay = true;
                 ClickDelayCount = 0;
             }
@@ -60,22 +62,22 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
         
         public virtual void ClickDelayOn ()
         {
-            UnityEngine.Object.Instantiate(LevelBox,new UnityEngine.Vector3(Padre.transform.position.x,Padre.transform.position.y,0),UnityEngine.Quaternion.identity);
-            LevelNum = UnityEngine.GameObject.Find("LevelNum");
-            LevelTime = UnityEngine.GameObject.Find("LevelTime");
-            LevelPlay = UnityEngine.GameObject.Find("LevelPlayBtn");
-            LevelNum.GetComponent<UnityEngine.TextMesh>().text = string.Empty + BtnName;
-            int score = UnityEngine.PlayerPrefs.GetInt(SaveVarName);
-            string min = UnityEngine.Mathf.Floor(score / 60).ToString("00");
+            Instantiate(LevelBox,new Vector3(Padre.transform.position.x,Padre.transform.position.y,0),Quaternion.identity);
+            LevelNum = GameObject.Find("LevelNum");
+            LevelTime = GameObject.Find("LevelTime");
+            LevelPlay = GameObject.Find("LevelPlayBtn");
+            LevelNum.GetComponent<TextMesh>().text = string.Empty + BtnName;
+            int score = PlayerPrefs.GetInt(SaveVarName);
+            string min = Mathf.Floor(score / 60).ToString("00");
             string sec = (score % 60).ToString("00");
             string mtext = min + ":" + sec;
-            if (UnityEngine.PlayerPrefs.GetInt(SaveVarName) == 0)
+            if (PlayerPrefs.GetInt(SaveVarName) == 0)
             {
-                LevelTime.GetComponent<UnityEngine.TextMesh>().text = string.Empty;
+                LevelTime.GetComponent<TextMesh>().text = string.Empty;
             }
             else
             {
-                LevelTime.GetComponent<UnityEngine.TextMesh>().text = "BEST TIME: " + mtext;
+                LevelTime.GetComponent<TextMesh>().text = "BEST TIME: " + mtext;
             }
             LevelPlay.GetComponent<levelBoxScript>().AddLevelName(LevelName);
             total.LevelwindowOpen = true;
@@ -87,20 +89,20 @@ public class levelBtnScript : UnityEngine.MonoBehaviour
             if (!Checked)
             {
                 Checked = true;
-                GetComponent<UnityEngine.SpriteRenderer>().color = WorldColor;
-                if (UnityEngine.PlayerPrefs.GetInt(SaveVarName) == 0)
+                GetComponent<SpriteRenderer>().color = WorldColor;
+                if (PlayerPrefs.GetInt(SaveVarName) == 0)
                 {
                     return;
                 }
-                GetComponent<UnityEngine.SpriteRenderer>().color = new UnityEngine.Color(1,1,1,1);
-                GetComponent<UnityEngine.SpriteRenderer>().sprite = ActiveTexture;
+                GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+                GetComponent<SpriteRenderer>().sprite = ActiveTexture;
                 if (total.LastLevel < BtnName)
                 {
                     total.LastLevel = BtnName;
                 }
-                UnityEngine.GameObject levelLink;
+                GameObject levelLink;
                 foreach (int connection in ConectionList){
-                    levelLink = UnityEngine.GameObject.Find("level" + connection);
+                    levelLink = GameObject.Find("level" + connection);
                     levelLink.GetComponent<levelBtnScript>().TestAcces();
                 }
             }

@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class mapaMovment : UnityEngine.MonoBehaviour
+public class mapaMovment : MonoBehaviour
 {
         public virtual void Start ()
         {

@@ -1,9 +1,11 @@
+using UnityEngine;
+
 [System.Serializable]
-public class menuCamScript : UnityEngine.MonoBehaviour
+public class menuCamScript : MonoBehaviour
 {
-        public UnityEngine.Camera MenuCam;
-        public UnityEngine.GameObject Mapa;
-        public UnityEngine.GameObject LogoMenu;
+        public Camera MenuCam;
+        public GameObject Mapa;
+        public GameObject LogoMenu;
         public float ScreenWunits;
         public int ScreenPosition;
         public int StartScreenPos;
@@ -11,26 +13,23 @@ public class menuCamScript : UnityEngine.MonoBehaviour
         
         public virtual void Start ()
         {
-            Mapa = UnityEngine.GameObject.Find("totalMapa");
-            LogoMenu = UnityEngine.GameObject.Find("game-title");
-            ScreenWunits = UnityEngine.Screen.width * (MenuCam.orthographicSize / UnityEngine.Screen.height);
-            float x = ScreenWunits * -1;
-            UnityEngine.Vector3 mapaPosition = Mapa.transform.position;
-            mapaPosition.x = x;
+            Mapa = GameObject.Find("totalMapa");
+            LogoMenu = GameObject.Find("game-title");
+            ScreenWunits = Screen.width * (MenuCam.orthographicSize / Screen.height);
+            Vector3 mapaPosition = Mapa.transform.position;
+            mapaPosition.x = ScreenWunits * -1;
             Mapa.transform.position = mapaPosition;
-            if (UnityEngine.PlayerPrefs.GetInt("lastPassLevel") > 0)
+            if (PlayerPrefs.GetInt("lastPassLevel") > 0)
             {
-                total.LastLevel = UnityEngine.PlayerPrefs.GetInt("lastPassLevel");
-                UnityEngine.PlayerPrefs.SetInt("lastPassLevel" , 0);
-                float n = Mapa.transform.position.x - UnityEngine.GameObject.Find("level" + total.LastLevel).transform.position.x;
-                UnityEngine.Vector3 levelPosition = Mapa.transform.position;
-                levelPosition.x = n;
+                total.LastLevel = PlayerPrefs.GetInt("lastPassLevel");
+                PlayerPrefs.SetInt("lastPassLevel" , 0);
+                Vector3 levelPosition = Mapa.transform.position;
+                levelPosition.x = Mapa.transform.position.x - GameObject.Find("level" + total.LastLevel).transform.position.x;
                 Mapa.transform.position = levelPosition;
             }
-            MapaW = Mapa.transform.GetComponent<UnityEngine.BoxCollider2D>().bounds.size.x;
-            float vec = ScreenWunits * -1;
-            UnityEngine.Vector3 logoPosition = LogoMenu.transform.localPosition;
-            logoPosition.x = vec;
+            MapaW = Mapa.transform.GetComponent<BoxCollider2D>().bounds.size.x;
+            Vector3 logoPosition = LogoMenu.transform.localPosition;
+            logoPosition.x = ScreenWunits * -1;
             LogoMenu.transform.localPosition = logoPosition;
         }
         
@@ -38,26 +37,25 @@ public class menuCamScript : UnityEngine.MonoBehaviour
         {
             if (!total.LevelwindowOpen)
             {
-                if (UnityEngine.Input.GetMouseButtonDown(0))
+                if (Input.GetMouseButtonDown(0))
                 {
                     total.MenuTouch = true;
-                    StartScreenPos = (int)UnityEngine.Input.mousePosition.x;
-                    ScreenPosition = (int)UnityEngine.Input.mousePosition.x;
+                    StartScreenPos = (int)Input.mousePosition.x;
+                    ScreenPosition = (int)Input.mousePosition.x;
                 }
-                if (UnityEngine.Input.GetMouseButtonUp(0))
+                if (Input.GetMouseButtonUp(0))
                 {
                     total.MenuTouch = false;
                     total.MenuTouchMove = true;
                     ScreenPosition = 0;
                 }
-                if (UnityEngine.Input.GetMouseButton(0))
+                if (Input.GetMouseButton(0))
                 {
-                    float a = (MapaW - ScreenWunits) * -1;
-                    if (Mapa.transform.position.x < a)
+                    float leftEnd = (MapaW - ScreenWunits) * -1;
+                    if (Mapa.transform.position.x < leftEnd)
                     {
-                        float h = a;
-                        UnityEngine.Vector3 leftLimit = Mapa.transform.position;
-                        leftLimit.x = h;
+                        Vector3 leftLimit = Mapa.transform.position;
+                        leftLimit.x = leftEnd;
                         Mapa.transform.position = leftLimit;
                     }
                     else
@@ -66,9 +64,8 @@ public class menuCamScript : UnityEngine.MonoBehaviour
                     }
                     if (Mapa.transform.position.x > ScreenWunits * -1)
                     {
-                        float l = ScreenWunits * -1;
-                        UnityEngine.Vector3 rightLimit = Mapa.transform.position;
-                        rightLimit.x = l;
+                        Vector3 rightLimit = Mapa.transform.position;
+                        rightLimit.x = ScreenWunits * -1;
                         Mapa.transform.position = rightLimit;
                     }
                     else
@@ -83,14 +80,13 @@ public class menuCamScript : UnityEngine.MonoBehaviour
         {
             if (total.MenuTouch)
             {
-                float dragDistance = UnityEngine.Mathf.Abs(UnityEngine.Mathf.Abs(StartScreenPos) - UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.x));
+                float dragDistance = Mathf.Abs(Mathf.Abs(StartScreenPos) - Mathf.Abs(Input.mousePosition.x));
                 if (dragDistance > 25)
                 {
-                    float o = Mapa.transform.position.x - (ScreenPosition - UnityEngine.Input.mousePosition.x) * 0.01f;
-                    UnityEngine.Vector3 movedPosition = Mapa.transform.position;
-                    movedPosition.x = o;
+                    Vector3 movedPosition = Mapa.transform.position;
+                    movedPosition.x = Mapa.transform.position.x - (ScreenPosition - Input.mousePosition.x) * 0.01f;
                     Mapa.transform.position = movedPosition;
-                    ScreenPosition = (int)UnityEngine.Input.mousePosition.x;
+                    ScreenPosition = (int)Input.mousePosition.x;
                     total.MenuTouchMove = true;
                 }
                 else

@@ -1,8 +1,10 @@
+using UnityEngine;
+
 [System.Serializable]
-public class total : UnityEngine.MonoBehaviour
+public class total : MonoBehaviour
 {
-        public UnityEngine.GameObject StartLevel;
-        public UnityEngine.GameObject totalMapa;
+        public GameObject StartLevel;
+        public GameObject totalMapa;
         [System.NonSerialized]
 public static string levelCode;
         [System.NonSerialized]
@@ -24,42 +26,39 @@ public static string GuiScreen;
         public virtual void Start ()
         {
             StartLevel.GetComponent<levelBtnScript>().TestAcces();
-            totalMapa = UnityEngine.GameObject.Find("totalMapa");
+            totalMapa = GameObject.Find("totalMapa");
             LevelwindowOpen = false;
-            UnityEngine.PlayerPrefs.SetInt("FinalShorter" , 0);
+            PlayerPrefs.SetInt("FinalShorter" , 0);
         }
         
         public virtual void Update ()
         {
             if (InMove)
             {
-                UnityEngine.GameObject a = UnityEngine.GameObject.Find("level" + LastLevel);
+                GameObject level = GameObject.Find("level" + LastLevel);
                 float mapaX = totalMapa.transform.position.x;
-                UnityEngine.Vector3 mapaPosition = totalMapa.transform.position;
-                UnityEngine.Vector2 PMapa = new UnityEngine.Vector2(mapaX,mapaPosition.y);
-                float targetX = totalMapa.transform.position.x - a.transform.position.x;
-                UnityEngine.Vector3 targetPosition = totalMapa.transform.position;
-                UnityEngine.Vector2 PTarget = new UnityEngine.Vector2(targetX,targetPosition.y);
-                float xdis = UnityEngine.Mathf.Abs(PMapa.x - PTarget.x);
+                Vector3 mapaPosition = totalMapa.transform.position;
+                Vector2 PMapa = new Vector2(mapaX,mapaPosition.y);
+                float targetX = totalMapa.transform.position.x - level.transform.position.x;
+                Vector3 targetPosition = totalMapa.transform.position;
+                Vector2 PTarget = new Vector2(targetX,targetPosition.y);
+                float xdis = Mathf.Abs(PMapa.x - PTarget.x);
                 if (PMapa.x < PTarget.x)
                 {
-                    float b = PMapa.x + xdis * 0.3f;
-                    UnityEngine.Vector3 forward = totalMapa.transform.position;
-                    forward.x = b;
+                    Vector3 forward = totalMapa.transform.position;
+                    forward.x = PMapa.x + xdis * 0.3f;
                     totalMapa.transform.position = forward;
                 }
                 else
                 {
-                    float o = PMapa.x - xdis * 0.3f;
-                    UnityEngine.Vector3 backward = totalMapa.transform.position;
-                    backward.x = o;
+                    Vector3 backward = totalMapa.transform.position;
+                    backward.x = PMapa.x - xdis * 0.3f;
                     totalMapa.transform.position = backward;
                 }
                 if (xdis <= 0.1f)
                 {
-                    float k = PTarget.x;
-                    UnityEngine.Vector3 arrived = totalMapa.transform.position;
-                    arrived.x = k;
+                    Vector3 arrived = totalMapa.transform.position;
+                    arrived.x = PTarget.x;
                     totalMapa.transform.position = arrived;
                     InMove = false;
                     LevelwindowOpen = false;

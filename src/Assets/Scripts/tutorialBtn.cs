@@ -1,12 +1,14 @@
+using UnityEngine;
+
 [System.Serializable]
-public class tutorialBtn : UnityEngine.MonoBehaviour
+public class tutorialBtn : MonoBehaviour
 {
         public string BtnType;
         
         
         public virtual void Start ()
         {
-            if (UnityEngine.PlayerPrefs.GetInt("Level1Save") == 0)
+            if (PlayerPrefs.GetInt("Level1Save") == 0)
             {
                 if (BtnType == "continue")
                 {
@@ -36,7 +38,7 @@ public class tutorialBtn : UnityEngine.MonoBehaviour
             else {
                 if (BtnType == "tutorial")
                 {
-                    UnityEngine.Application.LoadLevel("tutorial");
+                    Application.LoadLevel("tutorial");
                     sound.PlaySound("menu-chrump");
                     total.LevelwindowOpen = false;
                 }
@@ -54,7 +56,7 @@ public class tutorialBtn : UnityEngine.MonoBehaviour
                         else {
                             if (BtnType == "exit")
                             {
-                                UnityEngine.Application.Quit();
+                                Application.Quit();
                             }
                         }
                     }

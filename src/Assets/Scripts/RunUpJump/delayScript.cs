@@ -1,21 +1,23 @@
+using UnityEngine;
+
 [System.Serializable]
-public class delayScript : UnityEngine.MonoBehaviour
+public class delayScript : MonoBehaviour
 {
         public float timer;
         public string nextLevelName;
         public float DelayTime = 1.5f;
         public virtual void Start ()
         {
-            UnityEngine.Time.timeScale = 1;
+            Time.timeScale = 1;
             timer = 0;
         }
         
         public virtual void Update ()
         {
-            timer += UnityEngine.Time.deltaTime;
+            timer += Time.deltaTime;
             if (timer > DelayTime)
             {
-                UnityEngine.Application.LoadLevel(nextLevelName);
+                Application.LoadLevel(nextLevelName);
             }
         }
         
