@@ -1,9 +1,6 @@
 using System;
 using Boo.Lang.Runtime;
-using Boo.Lang;
 using UnityEngine;
-using UnityEngine.Advertisements;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class main : MonoBehaviour {

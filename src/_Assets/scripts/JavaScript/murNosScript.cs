@@ -1,9 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using UnityEngine;
-using UnityEngine.Advertisements;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class murNosScript : MonoBehaviour {
