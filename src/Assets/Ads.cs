@@ -18,6 +18,4 @@ public class Ads : MonoBehaviour
         Advertisement.Show();
     }
 	
-	public virtual void Main() {}
-	
 }

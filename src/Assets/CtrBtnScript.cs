@@ -24,6 +24,4 @@ public class CtrBtnScript : MonoBehaviour
 		GameCntr.GetComponent<actionScript>().makeAction(ActionType);
 	}
 	
-	public virtual void Main() {}
-	
 }

@@ -74,6 +74,4 @@ public class SpeedSprite : MonoBehaviour
         main.pf_SpeedInd = GameObject.Find("speedIndicator");
     }
 	
-	public virtual void Main() {}
-	
 }

@@ -215,8 +215,4 @@ public class MenuCotrol : MonoBehaviour
             PlayerPrefs.SetInt("Level5BSave" , 0);
         }
         
-        public virtual void Main ()
-        {
-        }
-        
 }

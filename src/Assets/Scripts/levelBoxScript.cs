@@ -43,8 +43,4 @@ public class levelBoxScript : MonoBehaviour
             LevelName = name;
         }
         
-        public virtual void Main ()
-        {
-        }
-        
 }

@@ -108,8 +108,4 @@ public class levelBtnScript : MonoBehaviour
             }
         }
         
-        public virtual void Main ()
-        {
-        }
-        
 }

@@ -11,8 +11,4 @@ public class mapaMovment : MonoBehaviour
         {
         }
         
-        public virtual void Main ()
-        {
-        }
-        
 }

@@ -96,8 +96,4 @@ public class menuCamScript : MonoBehaviour
             }
         }
         
-        public virtual void Main ()
-        {
-        }
-        
 }

@@ -74,10 +74,6 @@ public static string GuiScreen;
             MenuTouchMove = true;
         }
         
-        public virtual void Main ()
-        {
-        }
-        
         static total ()
         {
             levelCode = null;

@@ -65,8 +65,4 @@ public class tutorialBtn : MonoBehaviour
             return false;
         }
         
-        public virtual void Main ()
-        {
-        }
-        
 }

@@ -29,8 +29,4 @@ public class BDgEndScript : UnityEngine.MonoBehaviour
         
         
     }
-
-    public void Main()
-    {
-    }
 }

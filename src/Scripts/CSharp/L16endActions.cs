@@ -52,8 +52,4 @@ public class L16endActions : UnityEngine.MonoBehaviour
         }
         
     }
-
-    public void Main()
-    {
-    }
 }

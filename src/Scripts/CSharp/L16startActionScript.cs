@@ -136,8 +136,4 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
         
         this.runPanel.transform.Translate(UnityEngine.Vector2.up*UnityEngine.Time.deltaTime*3);
     }
-
-    public void Main()
-    {
-    }
 }

@@ -42,8 +42,4 @@ public class acidBallScript : UnityEngine.MonoBehaviour
         
         
     }
-
-    public void Main()
-    {
-    }
 }

@@ -56,8 +56,4 @@ public class acidBarrilTotalScript : UnityEngine.MonoBehaviour
         
         
     }
-
-    public void Main()
-    {
-    }
 }

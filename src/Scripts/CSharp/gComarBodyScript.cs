@@ -14,8 +14,4 @@ public class gComarBodyScript : UnityEngine.MonoBehaviour
         
         
     }
-
-    public void Main()
-    {
-    }
 }

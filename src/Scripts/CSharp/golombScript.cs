@@ -85,8 +85,4 @@ public class golombScript : UnityEngine.MonoBehaviour
         
         
     }
-
-    public void Main()
-    {
-    }
 }

@@ -196,8 +196,4 @@ public class greenComarScript : UnityEngine.MonoBehaviour
     {
         MovingOn = true;
     }
-
-    public void Main()
-    {
-    }
 }

@@ -41,8 +41,4 @@ public class groundScript : UnityEngine.MonoBehaviour
         
         
     }
-
-    public void Main()
-    {
-    }
 }

@@ -94,8 +94,4 @@ public class komarHCscript : UnityEngine.MonoBehaviour
         GameObject mini = GameObject.Find("miniKomar(Clone)");
         mini.transform.name = "miniKomar";
     }
-
-    public void Main()
-    {
-    }
 }

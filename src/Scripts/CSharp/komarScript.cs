@@ -125,8 +125,4 @@ public class komarScript : UnityEngine.MonoBehaviour
         this.flyAwayOn = true;
         this.audioBigComar.Stop();
     }
-
-    public void Main()
-    {
-    }
 }

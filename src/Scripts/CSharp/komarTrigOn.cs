@@ -41,8 +41,4 @@ public class komarTrigOn : UnityEngine.MonoBehaviour
         
         
     }
-
-    public void Main()
-    {
-    }
 }

@@ -20,8 +20,4 @@ public class delayScript : MonoBehaviour
                 Application.LoadLevel(nextLevelName);
             }
         }
-        
-        public virtual void Main ()
-        {
-    }
 }

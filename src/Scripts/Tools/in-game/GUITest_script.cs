@@ -540,10 +540,6 @@ public class GUITest_script : MonoBehaviour
         }
     }
 
-    public virtual void Main()
-    {
-    }
-
 
     public GUITest_script()
     {

@@ -206,6 +206,4 @@ public class actionScript : MonoBehaviour {
         }
         return;
     }
-    public virtual void Main () {
-    }
 }

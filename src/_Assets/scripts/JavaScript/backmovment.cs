@@ -45,6 +45,4 @@ public class backmovment : MonoBehaviour {
             transform.position = position;
         }
     }
-    public virtual void Main () {
-    }
 }

@@ -51,6 +51,4 @@ public class beczkaScript : MonoBehaviour {
         dust.transform.parent = GameObject.Find("LEVEL").transform;
         Destroy(gameObject);
     }
-    public virtual void Main () {
-    }
 }

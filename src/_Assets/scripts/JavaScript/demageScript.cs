@@ -20,6 +20,4 @@ public class demageScript : MonoBehaviour {
     }
     public static void AddDemage (object val) {
     }
-    public virtual void Main () {
-    }
 }

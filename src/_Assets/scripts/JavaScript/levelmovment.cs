@@ -25,6 +25,4 @@ public class levelmovment : MonoBehaviour {
         }
         transform.Translate(Vector2.right * Time.deltaTime * step);
     }
-    public virtual void Main () {
-    }
 }

@@ -356,6 +356,4 @@ public class main : MonoBehaviour {
         sBarra_sh = ScreenH - sBarraS_h;
         return;
     }
-    public virtual void Main () {
-    }
 }

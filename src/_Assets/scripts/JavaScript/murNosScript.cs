@@ -22,6 +22,4 @@ public class murNosScript : MonoBehaviour {
             main.CamTest();
         }
     }
-    public virtual void Main () {
-    }
 }

@@ -13,6 +13,4 @@ public class music : MonoBehaviour {
     }
     public virtual void Update () {
     }
-    public virtual void Main () {
-    }
 }

@@ -36,6 +36,4 @@ public class musicRobotScript : MonoBehaviour {
             mRobot_Speed = mRobot_Speed * -1;
         }
     }
-    public virtual void Main () {
-    }
 }

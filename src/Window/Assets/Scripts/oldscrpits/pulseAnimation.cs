@@ -54,8 +54,4 @@ public class pulseAnimation : MonoBehaviour
     {
         PulseOn = false;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -127,8 +127,4 @@ public class sound : MonoBehaviour
                 .volume + 0;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -22,8 +22,4 @@ public class tutgancho : MonoBehaviour
             obj.gameObject.transform.parent = transform;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

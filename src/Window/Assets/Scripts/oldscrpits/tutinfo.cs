@@ -208,8 +208,4 @@ public class tutinfo : MonoBehaviour
             GameObject.Find("info_Speed").transform.localPosition = infoPosition;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

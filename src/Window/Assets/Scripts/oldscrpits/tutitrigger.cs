@@ -41,8 +41,4 @@ public class tutitrigger : MonoBehaviour
         if (player.transform.name == "PORK")
             Vader.GetComponent<tutinfo>().ActiveInfo();
     }
-
-    public virtual void Main()
-    {
-    }
 }
