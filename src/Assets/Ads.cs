@@ -6,7 +6,6 @@ using System;
 [Serializable]
 public class Ads : MonoBehaviour
 {
-    public Ads() {}
 
     public virtual IEnumerator Start()
     {

@@ -8,7 +8,6 @@ public class CtrBtnScript : MonoBehaviour
 
     public GameObject GameCntr;
 	
-	public CtrBtnScript() {}
 
     public virtual void Start()
     {

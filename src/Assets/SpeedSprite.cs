@@ -57,7 +57,6 @@ public class SpeedSprite : MonoBehaviour
 
     public Sprite vSpeed_v0;
 	
-	public SpeedSprite() {}
 
     public virtual void Awake()
     {

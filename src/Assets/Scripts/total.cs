@@ -74,15 +74,4 @@ public static string GuiScreen;
             MenuTouchMove = true;
         }
         
-        static total ()
-        {
-            levelCode = null;
-            ActiveLevelName = null;
-            LastLevel = 0;
-            MenuTouch = false;
-            MenuTouchMove = false;
-            InMove = false;
-            GuiScreen = null;
-        }
-        
 }

@@ -5,9 +5,6 @@ using UnityEngine;
 public class finaljump : MonoBehaviour
 {
 	
-	public finaljump ()
-	{
-	}
 	
 	
 	public void  Start ()

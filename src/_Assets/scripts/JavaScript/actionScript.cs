@@ -49,7 +49,6 @@ public class actionScript : MonoBehaviour {
                 }
             }
         }
-        return;
     }
     public virtual void DetectMovment () {
         if (OnTouch) {
@@ -111,7 +110,6 @@ public class actionScript : MonoBehaviour {
                 }
             }
         }
-        return;
     }
     public virtual void CheckDir () {
         if (mouseDirection != mouselastDirection) {
@@ -133,7 +131,6 @@ public class actionScript : MonoBehaviour {
             }
             mouselastDirection = mouseDirection;
         }
-        return;
     }
     public virtual void makeAction (object dir) {
         if (main.Action == "none"  &&  dir != (object) (String.Empty) && !(main.NoAction)) {
@@ -155,7 +152,6 @@ public class actionScript : MonoBehaviour {
                 sound.PlaySound("throw");
             }
         }
-        return;
     }
     public virtual void TestSpeed () {
         float offset = Input.mousePosition.x - main.sBarra_zero;
@@ -204,6 +200,5 @@ public class actionScript : MonoBehaviour {
                 main.a_change = true;
             }
         }
-        return;
     }
 }

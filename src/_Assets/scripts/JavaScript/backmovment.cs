@@ -8,8 +8,6 @@ public class backmovment : MonoBehaviour {
     public float LoopPosition;
     public float speed;
     public bool AlwaysMove;
-    public backmovment () {
-    }
     public virtual void Start () {
         StartPosition = transform.position.x;
         LoopPosition = transform.position.x * -1;
@@ -26,7 +24,6 @@ public class backmovment : MonoBehaviour {
         else {
             Move();
         }
-        return;
     }
     public virtual void Move () {
         if (AlwaysMove) {

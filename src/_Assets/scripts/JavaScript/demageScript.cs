@@ -12,8 +12,6 @@ public class demageScript : MonoBehaviour {
     public Texture demage_6;
     public Texture demage_7;
     public Texture demage_8;
-    public demageScript () {
-    }
     public virtual void Start () {
     }
     public virtual void Update () {

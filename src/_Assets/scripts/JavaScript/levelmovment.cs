@@ -6,8 +6,6 @@ public class levelmovment : MonoBehaviour {
     public int bgFactor;
     public float StartPosition;
     public float LoopPosition;
-    public levelmovment () {
-    }
     public virtual void Start () {
         StartPosition = transform.position.x;
         LoopPosition = transform.position.x * -1;

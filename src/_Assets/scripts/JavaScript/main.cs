@@ -354,6 +354,5 @@ public class main : MonoBehaviour {
         sBarra_fh = ScreenH - (sBarraS_h + sBarraH);
         sBarra_sw = sBarraS_w;
         sBarra_sh = ScreenH - sBarraS_h;
-        return;
     }
 }

@@ -3,8 +3,6 @@ using UnityEngine;
 
 [Serializable]
 public class murNosScript : MonoBehaviour {
-    public murNosScript () {
-    }
     public virtual void Start () {
     }
     public virtual void Update () {

@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class music : MonoBehaviour {
     public AudioSource AudioComp;
-    public music () {
-    }
     [NonSerialized]
     public static bool MusicOn = true;
     public virtual void Start () {
