@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class BDgEndScript : UnityEngine.MonoBehaviour
+public class BDgEndScript : MonoBehaviour
 {
     public GameObject DestroyEl1;
     public GameObject DestroyEl2;

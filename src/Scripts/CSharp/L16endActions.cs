@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class L16endActions : UnityEngine.MonoBehaviour
+public class L16endActions : MonoBehaviour
 {
     public GameObject acidPlama1;
     public GameObject acidPlama2;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class L16startActionScript : UnityEngine.MonoBehaviour
+public class L16startActionScript : MonoBehaviour
 {
     public GameObject Cuatka2destroy;
     public GameObject Cloud2show;
@@ -95,7 +95,7 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
         {
             float alpha = cloudPart.GetComponent<SpriteRenderer>().color.a;
             Color fadedColor = cloudPart.GetComponent<SpriteRenderer>().color;
-            fadedColor.a = alpha - Mathf.Floor(UnityEngine.Random.Range(1, 5))*0.1f;
+            fadedColor.a = alpha - Mathf.Floor(Random.Range(1, 5))*0.1f;
             cloudPart.GetComponent<SpriteRenderer>().color = fadedColor;
             if (!(alpha >= 0.1f))
             {
@@ -109,7 +109,7 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
     public void MoveCamX()
     {
         if (!(main.CameraView.transform.position.x <= this.CamPosition-3))
-            main.CameraView.transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*-2);
+            main.CameraView.transform.Translate(Vector2.right*Time.deltaTime*-2);
         else
             this.ActionProces = 2;
         
@@ -118,7 +118,7 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
     public void BackCamX()
     {
         if (!(main.CameraView.transform.position.x >= this.CamPosition-2.5f))
-            main.CameraView.transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*0.5f);
+            main.CameraView.transform.Translate(Vector2.right*Time.deltaTime*0.5f);
         else
         {
             Vector3 camPos = main.CameraView.transform.position;
@@ -134,6 +134,6 @@ public class L16startActionScript : UnityEngine.MonoBehaviour
         if (this.runPanel.transform.position.y > this.transform.position.y)
             return ;
         
-        this.runPanel.transform.Translate(UnityEngine.Vector2.up*UnityEngine.Time.deltaTime*3);
+        this.runPanel.transform.Translate(Vector2.up*Time.deltaTime*3);
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class acidBallScript : UnityEngine.MonoBehaviour
+public class acidBallScript : MonoBehaviour
 {
     public Transform prekurz;
     
@@ -16,7 +16,7 @@ public class acidBallScript : UnityEngine.MonoBehaviour
 
     public void Update()
     {
-        transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*6);
+        transform.Translate(Vector2.right*Time.deltaTime*6);
         if (transform.position.x > main.CameraView.transform.position.x+10)
             Destroy(this.gameObject);
         

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class acidBarrilTotalScript : UnityEngine.MonoBehaviour
+public class acidBarrilTotalScript : MonoBehaviour
 {
     public GameObject AcidPlusk;
     

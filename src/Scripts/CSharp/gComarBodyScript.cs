@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class gComarBodyScript : UnityEngine.MonoBehaviour
+public class gComarBodyScript : MonoBehaviour
 {
     public void OnTriggerEnter2D(Collider2D obj)
     {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class golombScript : UnityEngine.MonoBehaviour
+public class golombScript : MonoBehaviour
 {
     private float DirLeft;
     private float DirUp;
@@ -17,14 +17,14 @@ public class golombScript : UnityEngine.MonoBehaviour
     public void Awake()
     {
         StartPoint = transform.position.y;
-        this.DifAnimation = UnityEngine.Random.Range(0, 3);
+        this.DifAnimation = Random.Range(0, 3);
         this.saudio = (AudioSource)GetComponent(typeof(AudioSource));
         this.Anim = (Animator)GetComponent(typeof(Animator));
         this.shadow = transform.Find("shadow").gameObject;
         if (DifAnimation == 0)
         {
             Anim.CrossFade("golomb1-normal", 0);
-            DirLeft = UnityEngine.Random.Range(-1f, 1f);
+            DirLeft = Random.Range(-1f, 1f);
             DirUp = 5 + DirLeft;
         }
         
@@ -32,7 +32,7 @@ public class golombScript : UnityEngine.MonoBehaviour
         if (DifAnimation == 1)
         {
             Anim.CrossFade("golomb2-normal", 0);
-            DirLeft = UnityEngine.Random.Range(-1f, 1f);
+            DirLeft = Random.Range(-1f, 1f);
             DirUp = 5 + DirLeft;
         }
         
@@ -40,7 +40,7 @@ public class golombScript : UnityEngine.MonoBehaviour
         if (DifAnimation == 2)
         {
             Anim.CrossFade("golomb3-normal", 0);
-            DirLeft = UnityEngine.Random.Range((float)-3, 0);
+            DirLeft = Random.Range(-3f, 0f);
             DirUp = 7 + DirLeft;
         }
         
@@ -74,8 +74,8 @@ public class golombScript : UnityEngine.MonoBehaviour
 
     public void FlyingAway()
     {
-        transform.Translate(UnityEngine.Vector2.up*UnityEngine.Time.deltaTime*DirUp);
-        transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*DirLeft);
+        transform.Translate(Vector2.up*Time.deltaTime*DirUp);
+        transform.Translate(Vector2.right*Time.deltaTime*DirLeft);
         if (transform.position.y - StartPoint > 5)
             saudio.volume = 0.07f;
         

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class greenComarScript : UnityEngine.MonoBehaviour
+public class greenComarScript : MonoBehaviour
 {
     public float StartXpos;
     public float RealXpos;
@@ -108,7 +108,7 @@ public class greenComarScript : UnityEngine.MonoBehaviour
 
     public void electionFirePos()
     {
-        float firePos = Mathf.Floor(UnityEngine.Random.Range(0, 3));
+        float firePos = Mathf.Floor(Random.Range(0, 3));
         if(firePos == 0) this.VerticalMove = true;
         else if(firePos == 1)
         {
@@ -135,7 +135,7 @@ public class greenComarScript : UnityEngine.MonoBehaviour
                 GCspeed = GCspeed+0.01f;
             
             
-            transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*GCspeed);
+            transform.Translate(Vector2.right*Time.deltaTime*GCspeed);
         }
         else
         {
@@ -144,7 +144,7 @@ public class greenComarScript : UnityEngine.MonoBehaviour
             else
                 this.GCspeed = main.mainSpeed*0.45f;
             
-            transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*GCspeed);
+            transform.Translate(Vector2.right*Time.deltaTime*GCspeed);
         }
         
     }
@@ -159,7 +159,7 @@ public class greenComarScript : UnityEngine.MonoBehaviour
                 this.VerticalDir = -1;
             
             
-            transform.Translate(UnityEngine.Vector2.up*UnityEngine.Time.deltaTime*this.verticalSpeed*this.VerticalDir);
+            transform.Translate(Vector2.up*Time.deltaTime*this.verticalSpeed*this.VerticalDir);
             if (!(transform.position.y >= this.GotoY+0.1f))
                 if (!(transform.position.y <= this.GotoY-0.1f))
             {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class groundScript : UnityEngine.MonoBehaviour
+public class groundScript : MonoBehaviour
 {
     public void Start()
     {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class komarHCscript : UnityEngine.MonoBehaviour
+public class komarHCscript : MonoBehaviour
 {
     private bool LouchingInProcess;
     private int counter;

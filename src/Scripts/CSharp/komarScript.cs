@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class komarScript : UnityEngine.MonoBehaviour
+public class komarScript : MonoBehaviour
 {
     public GameObject HandsController;
     
@@ -61,11 +61,11 @@ public class komarScript : UnityEngine.MonoBehaviour
     public void Pikowanie()
     {
         if (!(this.transform.localPosition.x >= 4.5f))
-            this.transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*2);
+            this.transform.Translate(Vector2.right*Time.deltaTime*2);
         
         
         if (!(this.transform.localPosition.y <= 2))
-            this.transform.Translate(UnityEngine.Vector2.up*UnityEngine.Time.deltaTime*(-1));
+            this.transform.Translate(Vector2.up*Time.deltaTime*(-1));
         
         
         this.audioBigComar.volume = this.audioBigComar.volume*1.01f;
@@ -85,11 +85,11 @@ public class komarScript : UnityEngine.MonoBehaviour
     public void flyAway()
     {
         if (!(this.transform.localPosition.y >= 8))
-            this.transform.Translate(UnityEngine.Vector2.up*UnityEngine.Time.deltaTime*4);
+            this.transform.Translate(Vector2.up*Time.deltaTime*4);
         
         
         if (!(this.transform.localPosition.x >= 13))
-            this.transform.Translate(UnityEngine.Vector2.right*UnityEngine.Time.deltaTime*3);
+            this.transform.Translate(Vector2.right*Time.deltaTime*3);
         
         
         this.audioBigComar.volume = this.audioBigComar.volume*0.9f;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class komarTrigOn : UnityEngine.MonoBehaviour
+public class komarTrigOn : MonoBehaviour
 {
     public GameObject KomartoCall;
     
