@@ -236,7 +236,7 @@ public class GUITest_script : MonoBehaviour
 
                     fullBg = ((Transform) (UnityEngine.Object.Instantiate(menu_full, GameObject.Find("Main Camera").transform.position, Quaternion.identity))).gameObject;
 
-                    (fullBg.transform).name = "fullBlack";
+                    fullBg.transform.name = "fullBlack";
                     Vector3 fullBgPosition = fullBg.transform.position;
                     fullBgPosition.z = 10;
                     fullBg.transform.position = fullBgPosition;
