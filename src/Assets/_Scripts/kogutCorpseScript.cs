@@ -159,24 +159,24 @@ public class kogutCorpseScript : MonoBehaviour
 	
 	public void Arriving()
 	{
-		int tmpC = 0;
+		int arrivedAxes = 0;
 		
 		if(transform.localPosition.y <= ToGoPosition.y)
 		{
-			tmpC++;
+			arrivedAxes++;
 		}else{
 			transform.Translate(Vector2.up * Time.deltaTime * -1);
 		}
 		
 		if(transform.localPosition.x >= ToGoPosition.x)
 		{
-			tmpC++;
+			arrivedAxes++;
 			
 		}else{
 			transform.Translate(Vector2.right * Time.deltaTime * 1);
 		}
 		
-		if( tmpC == 2)
+		if( arrivedAxes == 2)
 		{
 			arrive = false;
 			main.realSpeed = 2;
@@ -203,23 +203,23 @@ public class kogutCorpseScript : MonoBehaviour
 	
 	public void goAway()
 	{
-		int tmpC = 0;
+		int arrivedAxes = 0;
 		
 		if(transform.position.y >= highPlace.y	)
 		{
-			tmpC++;
+			arrivedAxes++;
 		}else{
 			transform.Translate(Vector2.up * Time.deltaTime * 2);
 		}
 		
 		if( transform.position.x <= highPlace.x )
 		{
-			tmpC++;
+			arrivedAxes++;
 		}else{
 			transform.Translate(Vector2.right * Time.deltaTime * -2);
 		}
 		
-		if(tmpC == 2)
+		if(arrivedAxes == 2)
 		{
 			goOut = false;	
 		}
