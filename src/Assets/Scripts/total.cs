@@ -36,12 +36,8 @@ public static string GuiScreen;
             if (InMove)
             {
                 GameObject level = GameObject.Find("level" + LastLevel);
-                float mapaX = totalMapa.transform.position.x;
-                Vector3 mapaPosition = totalMapa.transform.position;
-                Vector2 PMapa = new Vector2(mapaX,mapaPosition.y);
-                float targetX = totalMapa.transform.position.x - level.transform.position.x;
-                Vector3 targetPosition = totalMapa.transform.position;
-                Vector2 PTarget = new Vector2(targetX,targetPosition.y);
+                Vector2 PMapa = totalMapa.transform.position;
+                Vector2 PTarget = new Vector2(PMapa.x - level.transform.position.x, PMapa.y);
                 float xdis = Mathf.Abs(PMapa.x - PTarget.x);
                 if (PMapa.x < PTarget.x)
                 {
